@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds velocidade degrees per second to one local Euler angle; only the first true axis flag
+/// counts.
+/// </summary>
+public class AutoRotateEixo : MonoBehaviour {
+	
+	public bool eixoX = false;
+	public bool eixoY = true;
+	public bool eixoZ = false;
+	public float velocidade = 1.0f;
+	void Update () {
+		if(eixoX)
+			transform.localEulerAngles = new Vector3(transform.localEulerAngles.x + velocidade * Time.deltaTime, transform.localEulerAngles.y, transform.localEulerAngles.z);
+		else if(eixoY)
+			transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y + velocidade * Time.deltaTime, transform.localEulerAngles.z);
+		else if(eixoZ)
+			transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y, transform.localEulerAngles.z + velocidade * Time.deltaTime);
+	}
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays the "BtnNext" sound and asks Vuforia for one autofocus pass when tapped.
+/// </summary>
+public class BtnNextFocus : MonoBehaviour {
+	
+	public UIButton button;
+	AudioController audioControler;
+
+	void Start()
+	{
+		GameObject audioContainer = GameObject.Find("AudioContainer");
+		audioControler = audioContainer.GetComponent<AudioController>();
+		
+		if (GetComponent<UIButton>()!=null)
+		{
+			button = gameObject.GetComponent<UIButton>();
+			button.AddInputDelegate(OnInput);
+			button.soundOnOver = audioControler.BtnOver;
+		}
+		
+	}
+	
+	void OnInput(ref POINTER_INFO prt)
+	{
+		if(prt.evt == POINTER_INFO.INPUT_EVENT.TAP) 
+		{
+			Debug.Log("BtnNextFocus "+gameObject.name);
+			
+			audioControler.playAudio("BtnNext");
+			// TRIGGERAUTO runs a single focus cycle per call, so each tap refocuses the camera
+			// once.
+			Vuforia.CameraDevice.Instance.SetFocusMode(Vuforia.CameraDevice.FocusMode.FOCUS_MODE_TRIGGERAUTO);
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty Start; it only marks objects it is attached to.
+/// </summary>
+public class ColliderMaterial : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members; adding it to an object changes nothing.
+/// </summary>
+public class LanguageGraphic : MonoBehaviour {
+	
+}
