@@ -1,0 +1,292 @@
+// Stand-in for the Unity engine (UnityEngine): Matrix4x4, own code written from the game's calls.
+using System;
+using System.Globalization;
+
+namespace UnityEngine
+{
+	// Field mRC is row R, column C; the single index runs column by column (index = row + col * 4).
+	public struct Matrix4x4 : IEquatable<Matrix4x4>
+	{
+		public float m00, m10, m20, m30;
+		public float m01, m11, m21, m31;
+		public float m02, m12, m22, m32;
+		public float m03, m13, m23, m33;
+
+		public float this[int row, int column]
+		{
+			get { return this[row + column * 4]; }
+			set { this[row + column * 4] = value; }
+		}
+
+		public float this[int index]
+		{
+			get
+			{
+				switch (index)
+				{
+					case 0: return m00;
+					case 1: return m10;
+					case 2: return m20;
+					case 3: return m30;
+					case 4: return m01;
+					case 5: return m11;
+					case 6: return m21;
+					case 7: return m31;
+					case 8: return m02;
+					case 9: return m12;
+					case 10: return m22;
+					case 11: return m32;
+					case 12: return m03;
+					case 13: return m13;
+					case 14: return m23;
+					case 15: return m33;
+					default: throw new IndexOutOfRangeException("Invalid matrix index!");
+				}
+			}
+			set
+			{
+				switch (index)
+				{
+					case 0: m00 = value; break;
+					case 1: m10 = value; break;
+					case 2: m20 = value; break;
+					case 3: m30 = value; break;
+					case 4: m01 = value; break;
+					case 5: m11 = value; break;
+					case 6: m21 = value; break;
+					case 7: m31 = value; break;
+					case 8: m02 = value; break;
+					case 9: m12 = value; break;
+					case 10: m22 = value; break;
+					case 11: m32 = value; break;
+					case 12: m03 = value; break;
+					case 13: m13 = value; break;
+					case 14: m23 = value; break;
+					case 15: m33 = value; break;
+					default: throw new IndexOutOfRangeException("Invalid matrix index!");
+				}
+			}
+		}
+
+		public static Matrix4x4 zero { get { return new Matrix4x4(); } }
+
+		public static Matrix4x4 identity
+		{
+			get
+			{
+				Matrix4x4 m = new Matrix4x4();
+				m.m00 = 1f;
+				m.m11 = 1f;
+				m.m22 = 1f;
+				m.m33 = 1f;
+				return m;
+			}
+		}
+
+		public bool isIdentity { get { return this == identity; } }
+
+		public Vector3 GetColumn3(int i) { return new Vector3(this[0, i], this[1, i], this[2, i]); }
+
+		public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
+		{
+			Matrix4x4 r = new Matrix4x4();
+			for (int row = 0; row < 4; row++)
+			{
+				for (int col = 0; col < 4; col++)
+				{
+					r[row, col] = a[row, 0] * b[0, col] + a[row, 1] * b[1, col] + a[row, 2] * b[2, col] + a[row, 3] * b[3, col];
+				}
+			}
+			return r;
+		}
+
+		public Vector3 MultiplyPoint(Vector3 p)
+		{
+			float x = m00 * p.x + m01 * p.y + m02 * p.z + m03;
+			float y = m10 * p.x + m11 * p.y + m12 * p.z + m13;
+			float z = m20 * p.x + m21 * p.y + m22 * p.z + m23;
+			float w = m30 * p.x + m31 * p.y + m32 * p.z + m33;
+			if (w != 0f && w != 1f)
+			{
+				x /= w;
+				y /= w;
+				z /= w;
+			}
+			return new Vector3(x, y, z);
+		}
+
+		public Vector3 MultiplyPoint3x4(Vector3 p)
+		{
+			return new Vector3(
+				m00 * p.x + m01 * p.y + m02 * p.z + m03,
+				m10 * p.x + m11 * p.y + m12 * p.z + m13,
+				m20 * p.x + m21 * p.y + m22 * p.z + m23);
+		}
+
+		public Vector3 MultiplyVector(Vector3 v)
+		{
+			return new Vector3(
+				m00 * v.x + m01 * v.y + m02 * v.z,
+				m10 * v.x + m11 * v.y + m12 * v.z,
+				m20 * v.x + m21 * v.y + m22 * v.z);
+		}
+
+		public static Matrix4x4 Translate(Vector3 v)
+		{
+			Matrix4x4 m = identity;
+			m.m03 = v.x;
+			m.m13 = v.y;
+			m.m23 = v.z;
+			return m;
+		}
+
+		public static Matrix4x4 Scale(Vector3 v)
+		{
+			Matrix4x4 m = new Matrix4x4();
+			m.m00 = v.x;
+			m.m11 = v.y;
+			m.m22 = v.z;
+			m.m33 = 1f;
+			return m;
+		}
+
+		public static Matrix4x4 Rotate(Quaternion q)
+		{
+			return TRS(Vector3.zero, q, Vector3.one);
+		}
+
+		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
+		{
+			float xx = q.x * q.x, yy = q.y * q.y, zz = q.z * q.z;
+			float xy = q.x * q.y, xz = q.x * q.z, yz = q.y * q.z;
+			float wx = q.w * q.x, wy = q.w * q.y, wz = q.w * q.z;
+			Matrix4x4 m = new Matrix4x4();
+			m.m00 = (1f - 2f * (yy + zz)) * s.x;
+			m.m10 = (2f * (xy + wz)) * s.x;
+			m.m20 = (2f * (xz - wy)) * s.x;
+			m.m01 = (2f * (xy - wz)) * s.y;
+			m.m11 = (1f - 2f * (xx + zz)) * s.y;
+			m.m21 = (2f * (yz + wx)) * s.y;
+			m.m02 = (2f * (xz + wy)) * s.z;
+			m.m12 = (2f * (yz - wx)) * s.z;
+			m.m22 = (1f - 2f * (xx + yy)) * s.z;
+			m.m03 = pos.x;
+			m.m13 = pos.y;
+			m.m23 = pos.z;
+			m.m33 = 1f;
+			return m;
+		}
+
+		public void SetTRS(Vector3 pos, Quaternion q, Vector3 s)
+		{
+			this = TRS(pos, q, s);
+		}
+
+		// OpenGL-style projection as Unity gives it: camera looks down -z, clip z in -1..1
+		public static Matrix4x4 Perspective(float fov, float aspect, float zNear, float zFar)
+		{
+			float f = 1f / (float)Math.Tan(fov * Mathf.Deg2Rad * 0.5f);
+			float depth = zNear - zFar;
+			Matrix4x4 m = new Matrix4x4();
+			m.m00 = f / aspect;
+			m.m11 = f;
+			m.m22 = (zFar + zNear) / depth;
+			m.m23 = 2f * zFar * zNear / depth;
+			m.m32 = -1f;
+			return m;
+		}
+
+		public static Matrix4x4 Ortho(float left, float right, float bottom, float top, float zNear, float zFar)
+		{
+			Matrix4x4 m = identity;
+			m.m00 = 2f / (right - left);
+			m.m11 = 2f / (top - bottom);
+			m.m22 = -2f / (zFar - zNear);
+			m.m03 = -(right + left) / (right - left);
+			m.m13 = -(top + bottom) / (top - bottom);
+			m.m23 = -(zFar + zNear) / (zFar - zNear);
+			return m;
+		}
+
+		public Matrix4x4 transpose
+		{
+			get
+			{
+				Matrix4x4 r = new Matrix4x4();
+				for (int i = 0; i < 4; i++)
+					for (int j = 0; j < 4; j++)
+						r[i, j] = this[j, i];
+				return r;
+			}
+		}
+
+		public Matrix4x4 inverse { get { return Inverse(this); } }
+
+		public static Matrix4x4 Inverse(Matrix4x4 m)
+		{
+			// Gauss-Jordan elimination with partial pivoting, in double
+			double[,] a = new double[4, 8];
+			for (int i = 0; i < 4; i++)
+			{
+				for (int j = 0; j < 4; j++) a[i, j] = m[i, j];
+				a[i, 4 + i] = 1.0;
+			}
+			for (int col = 0; col < 4; col++)
+			{
+				int pivot = col;
+				for (int r = col + 1; r < 4; r++)
+					if (Math.Abs(a[r, col]) > Math.Abs(a[pivot, col])) pivot = r;
+				if (Math.Abs(a[pivot, col]) < 1e-12) return zero;
+				if (pivot != col)
+				{
+					for (int k = 0; k < 8; k++)
+					{
+						double t = a[col, k];
+						a[col, k] = a[pivot, k];
+						a[pivot, k] = t;
+					}
+				}
+				double p = a[col, col];
+				for (int k = 0; k < 8; k++) a[col, k] /= p;
+				for (int r = 0; r < 4; r++)
+				{
+					if (r == col) continue;
+					double f = a[r, col];
+					if (f == 0.0) continue;
+					for (int k = 0; k < 8; k++) a[r, k] -= f * a[col, k];
+				}
+			}
+			Matrix4x4 res = new Matrix4x4();
+			for (int i = 0; i < 4; i++)
+				for (int j = 0; j < 4; j++)
+					res[i, j] = (float)a[i, 4 + j];
+			return res;
+		}
+
+		public static bool operator ==(Matrix4x4 a, Matrix4x4 b)
+		{
+			for (int i = 0; i < 16; i++) if (a[i] != b[i]) return false;
+			return true;
+		}
+		public static bool operator !=(Matrix4x4 a, Matrix4x4 b) { return !(a == b); }
+
+		public bool Equals(Matrix4x4 other) { return this == other; }
+		public override bool Equals(object other) { return other is Matrix4x4 && this == (Matrix4x4)other; }
+		public override int GetHashCode()
+		{
+			int h = 17;
+			for (int i = 0; i < 16; i++) h = h * 31 + this[i].GetHashCode();
+			return h;
+		}
+
+		public override string ToString()
+		{
+			string s = "";
+			for (int r = 0; r < 4; r++)
+			{
+				s += string.Format(CultureInfo.InvariantCulture, "{0:F5}\t{1:F5}\t{2:F5}\t{3:F5}\n", this[r, 0], this[r, 1], this[r, 2], this[r, 3]);
+			}
+			return s;
+		}
+	}
+}
