@@ -8,7 +8,7 @@ public class ScriptTests
 {
 	public ScriptTests()
 	{
-		Player.Reset();
+		Fresh.Start();
 	}
 
 	static T Place<T>(string name, GameObject parent = null) where T : Component
