@@ -1812,7 +1812,7 @@ public class TesteAnimacao : UIPage {
 		iTween.ScaleTo(home.balaoAssistente, iTween.Hash("delay",0f, "time",0.5f, "x",0, "y",0, "z",0, "easetype", "easeInBack", "isLocal", true));
 	}
 	void voltaBalao(){
-		if(!home.jogador.walk){
+		if(!home.jogador.walking){
 			home.jogador.charAnimation.animation.CrossFade ("idle");
 		}
 	}
