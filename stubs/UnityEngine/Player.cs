@@ -227,6 +227,8 @@ namespace UnityEngine
 			string last = path;
 			int slash = last.LastIndexOf('/');
 			if (slash >= 0) last = last.Substring(slash + 1);
+			// a path ending in '/' names a folder, not an asset: nothing is there
+			if (last.Length == 0) return null;
 			if (type == typeof(GameObject))
 				ph = Prefab(last);
 			else if (typeof(Component).IsAssignableFrom(type))
@@ -353,7 +355,7 @@ namespace UnityEngine
 			foreach (Component c in go.m_components.ToArray())
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
-				if (mb == null || mb.m_destroyed || !mb.m_awoken) continue;
+				if (mb == null || mb.m_destroyed || !mb.m_awoken || !mb.m_started) continue;
 				Type t = mb.GetType();
 				MethodInfo mi;
 				if (!s_triggerTable.TryGetValue(t, out mi))
