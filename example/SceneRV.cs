@@ -306,9 +306,11 @@ public static class SceneRV
 		gf.guiCameraL = Cam(gui2D, "GUICameraL", 0f, new Rect(0f, 0f, 0.5f, 1f));
 		gf.guiCameraR = Cam(gui2D, "GUICameraR", 0.03f, new Rect(0.5f, 0f, 0.5f, 1f));
 		GameObject barra = Pages.Obj(gui2D, "Barra", 0f, -1.3f, 4f);
-		// Shown when its local y is exactly 0 (GuiFixa's test).
+		// Shown when its local y is exactly 0 (GuiFixa's test): its transitions slide it down off
+		// the screen and back.
 		GameObject cameras = Pages.Obj(barra, "PanelCameras", 0f, 0f, 0f);
 		gf.panelCameras = Placeholders.Add<UIPanel>(cameras);
+		gf.panelCameras.dismissOffset = new Vector3(0f, -5f, 0f);
 		gf.btnMenuRetratil = Botao(cameras, "btnMenuRetratil", -1.8f, 0f, GuiTela);
 		gf.btnMenuRetratil.transform.localEulerAngles = new Vector3(0f, 0f, 90f);
 		GameObject filho = Pages.Obj(cameras, "PanelCamerasFilho", 0f, 0f, 0f);

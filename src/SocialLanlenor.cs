@@ -159,9 +159,9 @@ public class SocialLanlenor: UIPage {
 		// the bag, book options, the exit dialog from Home, then Home.
 		if (Input.GetKeyDown(KeyCode.Escape)){
 
-			Debug.Log("!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!quit homeEstado:"+home.testeAnimacao.estado +" bDentroMochila:"+home.testeAnimacao.bDentroMochila+" bLivroOptions:"+home.testeAnimacao.bLivroOptions+" homescalex:"+home.testeAnimacao.btnHome.gameObject.transform.parent.gameObject.transform.localScale.x);
             if (Application.loadedLevelName == Global.homeCenaProjeto)
             {
+			Debug.Log("!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!quit homeEstado:"+home.testeAnimacao.estado +" bDentroMochila:"+home.testeAnimacao.bDentroMochila+" bLivroOptions:"+home.testeAnimacao.bLivroOptions+" homescalex:"+home.testeAnimacao.btnHome.gameObject.transform.parent.gameObject.transform.localScale.x);
                 if (pagesManager.CurrentPanel.name != "Lixo"){
                     pagesManager.BringIn("Lixo");
                 }else if (Global.modoConteudo == "3DFPS" || Global.modoConteudo == "3DOrbit" || Global.modoConteudo == "RVRA" ){

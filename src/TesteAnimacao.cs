@@ -449,7 +449,7 @@ public class TesteAnimacao : UIPage {
 
 	public void inicia(){
 		var oTrilha = GameObject.Find("Trilha");
-		if(oTrilha && Musica.tocando){
+		if(oTrilha && Musica.tocando && Global.bMusic){
 			Musica.fadeTrilha(true);
 		}
 		home.playAudio ("Planta2");

@@ -45,15 +45,20 @@ public class EZTransition
 
 /// <summary>
 /// A panel. BringIn activates it, logs "[panel] name" and ends its "Bring In Forward" transition
-/// one frame later; Dismiss deactivates it.
+/// one frame later; Dismiss deactivates it. A panel whose transitions move it (dismissOffset) is
+/// moved off by Dismiss and back to where it rests by BringIn, as EZ GUI's transitions move it.
 /// </summary>
 public class UIPanelBase : MonoBehaviour
 {
 	public const string BringInForward = "Bring In Forward";
 
+	/// <summary>How far the dismiss transition moves the panel (its transition elements, set by the host); zero: it stays.</summary>
+	public Vector3 dismissOffset;
+
 	Dictionary<string, EZTransition> transitions = new Dictionary<string, EZTransition>();
 	EZTransition pending;
 	int pendingFrame;
+	bool away;
 
 	/// <summary>The transition with that name (the same object every time).</summary>
 	public EZTransition GetTransition(string transName)
@@ -69,6 +74,11 @@ public class UIPanelBase : MonoBehaviour
 
 	public void BringIn()
 	{
+		if (away)
+		{
+			transform.localPosition -= dismissOffset;
+			away = false;
+		}
 		gameObject.SetActive(true);
 		Player.Log("[panel] " + name);
 		pending = GetTransition(BringInForward);
@@ -78,6 +88,11 @@ public class UIPanelBase : MonoBehaviour
 	public void Dismiss()
 	{
 		pending = null;
+		if (!away && dismissOffset != Vector3.zero)
+		{
+			transform.localPosition += dismissOffset;
+			away = true;
+		}
 		gameObject.SetActive(false);
 	}
 
