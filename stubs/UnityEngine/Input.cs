@@ -15,6 +15,8 @@ namespace UnityEngine
 	public sealed class Input
 	{
 		internal static Vector3 s_mousePosition;
+		// where the mouse was when the frame began: "Mouse X"/"Mouse Y" are the moves since
+		internal static Vector3 s_lastMousePosition;
 		internal static readonly bool[] s_held = new bool[3];
 		internal static readonly bool[] s_down = new bool[3];
 		internal static readonly bool[] s_up = new bool[3];
@@ -65,7 +67,9 @@ namespace UnityEngine
 
 		public static Gyroscope gyro { get { return s_gyro; } }
 
-		// Fed axes keep their value until fed again; "Fire1".."Fire3" follow the mouse buttons unless fed.
+		// Fed axes keep their value until fed again; "Fire1".."Fire3" follow the mouse buttons unless fed;
+		// "Mouse X"/"Mouse Y" are the mouse move of this frame in pixels times 0.1 (the engine's default
+		// sensitivity), none on the frame the button goes down (a finger landing, not a move).
 		public static float GetAxis(string axisName)
 		{
 			float v;
@@ -75,6 +79,8 @@ namespace UnityEngine
 				case "Fire1": return s_held[0] ? 1f : 0f;
 				case "Fire2": return s_held[1] ? 1f : 0f;
 				case "Fire3": return s_held[2] ? 1f : 0f;
+				case "Mouse X": return s_down[0] ? 0f : (s_mousePosition.x - s_lastMousePosition.x) * 0.1f;
+				case "Mouse Y": return s_down[0] ? 0f : (s_mousePosition.y - s_lastMousePosition.y) * 0.1f;
 			}
 			return 0f;
 		}
@@ -102,11 +108,13 @@ namespace UnityEngine
 		{
 			for (int i = 0; i < 3; i++) { s_down[i] = false; s_up[i] = false; }
 			s_keysDown.Clear();
+			s_lastMousePosition = s_mousePosition;
 		}
 
 		internal static void ResetState()
 		{
 			s_mousePosition = new Vector3(0f, 0f, 0f);
+			s_lastMousePosition = s_mousePosition;
 			for (int i = 0; i < 3; i++) { s_held[i] = false; s_down[i] = false; s_up[i] = false; }
 			s_keysDown.Clear();
 			s_touches = new Touch[0];
