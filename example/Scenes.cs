@@ -133,6 +133,21 @@ public static class Scenes
 			c.enabled = false;
 		}
 		arGO.SetActive(false);
+		// Vuforia's behaviour on the AR camera; UpdateProjection hands its projection to the stereo eyes
+		Placeholders.Add<VuforiaBehaviour>(cameraAR.gameObject);
+		UpdateProjection projecao = Placeholders.Add<UpdateProjection>(arGO);
+		projecao.mLeftCamera = cameraARL.gameObject;
+		projecao.mRightCamera = cameraARR.gameObject;
+		// the AR pointer: objLookAtMiraLonge turns from the AR camera to the covered virtual button,
+		// its long trigger touches what lies between
+		GameObject lookAt = Placeholders.Child(cameraAR.gameObject, "objLookAtMiraLonge");
+		GameObject raio = Placeholders.Child(lookAt, "raioMira");
+		BoxCollider raioBox = Placeholders.Add<BoxCollider>(raio);
+		raioBox.isTrigger = true;
+		raioBox.center = new Vector3(0f, 0f, 0.1f);
+		raioBox.size = new Vector3(0.002f, 0.002f, 0.2f);
+		Placeholders.Add<Rigidbody>(raio).isKinematic = true;
+		Placeholders.Add<ColisaoTriggerObjTelvovo>(raio);
 
 		// the book (TesteAnimacao's object: escondeHomeTutoVR scales it to zero)
 		GameObject livroGO = Placeholders.Child(cenario, "Livro");
@@ -160,6 +175,9 @@ public static class Scenes
 		GameObject personagem = Placeholders.Child(cenario, "Personagem");
 		personagem.transform.localPosition = new Vector3(0.03f, 0f, -0.02f);
 		Jogador jogador = Placeholders.Add<Jogador>(personagem);
+		// Telvovo (0.03 tall) walks under two of his heights a second: a page turn's two walks take
+		// over the second after which the page left hides its congratulation (escondeCongrats)
+		jogador.velocidade = 0.05f;
 		Clickable(personagem, "Jogador", new Vector3(0f, 0.015f, 0f), new Vector3(0.015f, 0.03f, 0.015f));
 		jogador.charAnimation = Placeholders.Add<Animation>(Placeholders.Child(personagem, "charAnimation"));
 		jogador.meshPlayer = Placeholders.Child(personagem, "meshPlayer").transform;
@@ -190,6 +208,10 @@ public static class Scenes
 		home.balaoAssistente = Placeholders.Child(cenario, "balaoAssistente");
 		home.txtBalaoAssistente = Text(home.balaoAssistente, "txtBalaoAssistente");
 		home.spriteBalaoAssistente = Placeholders.Add<PackedSprite>(Placeholders.Child(home.balaoAssistente, "spriteBalaoAssistente"));
+		// the confetti of a won page: showCongrats turns its emission on, escondeCongratsBtn off
+		ParticleSystem confete = Placeholders.Add<ParticleSystem>(Placeholders.Child(cenario, "Confete"));
+		confete.enableEmission = false;
+		home.vConfeti = new ParticleSystem[] { confete };
 
 		// the backpack / book menu
 		GameObject trofeusGO = Placeholders.Child(cenario, "Trofeus");
@@ -237,6 +259,7 @@ public static class Scenes
 		gft.cameraARMiraL = cameraARMiraL;
 		gft.cameraARMiraR = cameraARMiraR;
 		gft.alinhaRVRA = alinhaRVRA;
+		gft.objLookAtMiraLonge = lookAt;
 		gft.cameraToRaycast = cam3DGO;
 		gft.cameraToRaycast3D = cam3DGO;
 		gft.cameraToRaycastRV = vrLGO;
@@ -272,16 +295,31 @@ public static class Scenes
 		ta.btnPrev = HudButton(hud, "btnPrev", -8f, -4.5f);
 		ta.btnNext = HudButton(hud, "btnNext", 8f, -4.5f);
 		ta.btnBuy = HudButton(hud, "btnBuy", 6f, -4.5f);
+		UIButton btnFocus = Button(ta.btnRA.transform.parent.gameObject, "btnFocus", true);
+		btnFocus.transform.localPosition = new Vector3(0f, -1f, 0f);
+		Placeholders.Add<BtnNextFocus>(btnFocus.gameObject);
 		ta.txtTouchOff = Text(ta.btnTouch.gameObject, "txtTouchOff");
 		ta.txtTouchOn = Text(ta.btnTouch.gameObject, "txtTouchOn");
 		ta.txtBuyInit = Text(ta.btnBuy.gameObject, "txtBuyInit");
 		ta.txtBuyFinish = Text(ta.btnBuy.gameObject, "txtBuyFinish");
 		ta.txtContador = Text(Placeholders.Child(hud, "txtContadorPai"), "txtContador");
-		gft.orientacaoBtn = Button(Placeholders.Child(hud, "orientacaoBtnPai"), "orientacaoBtn", false);
-		gft.btnVoltar = Button(Placeholders.Child(hud, "btnVoltarPai"), "btnVoltar", false);
+		// the VR buttons float before the recentred head (alinhaRVRA turns 180), on the gaze's interface layer 12
+		GameObject guiVR = Placeholders.Child(alinhaRVRA, "GUIVR");
+		guiVR.transform.localPosition = new Vector3(0f, 0.03f, 0.05f);
+		guiVR.transform.localScale = new Vector3(0.001f, 0.001f, 0.001f);
+		gft.orientacaoBtn = Button(Placeholders.Child(guiVR, "orientacaoBtnPai"), "orientacaoBtn", false);
+		gft.orientacaoBtn.transform.parent.localPosition = new Vector3(0f, -15f, 0f);
+		gft.btnVoltar = Button(Placeholders.Child(guiVR, "btnVoltarPai"), "btnVoltar", false);
+		gft.btnVoltar.transform.localPosition = new Vector3(15f, 0f, 0f);
 		gft.btnVRTelas = Button(gft.btnVoltar.transform.parent.gameObject, "btnVRTelas", false);
+		gft.btnVRTelas.transform.localPosition = new Vector3(-15f, 0f, 0f);
 		gft.textoVRTelas = Text(gft.btnVRTelas.gameObject, "textoVRTelas");
 		gft.btnVoltarRetratil = Button(Placeholders.Child(gft.btnVoltar.transform.parent.gameObject, "btnVoltarRetratilPai"), "btnVoltarRetratil", false);
+		foreach (UIButton b in new UIButton[] { gft.orientacaoBtn, gft.btnVoltar, gft.btnVRTelas, gft.btnVoltarRetratil })
+		{
+			b.gameObject.layer = 12;
+			Placeholders.Add<BoxCollider>(b.gameObject).size = new Vector3(10f, 10f, 1f);
+		}
 
 		// panels: GUIManager and its UIPanelManager, one child UIPanel per page
 		GameObject guiManagerGO = Placeholders.Child(gui, "GUIManager");
@@ -309,6 +347,12 @@ public static class Scenes
 			Placeholders.Add<UIRadioBtn>(radio);
 			Placeholders.Add<BtnLingua>(radio).container = gui;
 		}
+		// the page's title in the chosen language, and a language-bound graphic (state 1 = pt) that BtnLingua refreshes
+		LanguageText titulo = Placeholders.Add<LanguageText>(Text(options.gameObject, "txtTitulo").gameObject);
+		titulo.portugueseText = "Opções";
+		titulo.englishText = "Options";
+		titulo.espanishText = "Opciones";
+		Placeholders.Add<LanguageButton>(Button(options.gameObject, "logoLingua", false).gameObject);
 		Page<BuyGui>(guiManagerGO, "BuyGui");
 		Page<TutoVR>(guiManagerGO, "TutoVR");
 		Page<TutoVRMore>(guiManagerGO, "TutoVRMore");
@@ -330,6 +374,8 @@ public static class Scenes
 		raShowTag.id = new bool[2];
 		InputVirtualButton ivb = Placeholders.Add<InputVirtualButton>(Placeholders.Child(root, "InputVirtualButton"));
 		DefaultTrackableEventHandler[] handlers = new DefaultTrackableEventHandler[2];
+		// marker 1's tiles lie, seen from the AR camera, behind Mochila, Oculos, Jogador and nothing
+		Vector3[] tiles1 = { new Vector3(-0.054f, 0f, -0.006f), new Vector3(0.054f, 0f, -0.006f), new Vector3(0.04f, 0f, -0.066f), new Vector3(0f, 0f, -0.06f) };
 		for (int m = 1; m <= 2; m++)
 		{
 			GameObject target = Placeholders.Child(root, "aparelho" + m);
@@ -345,7 +391,7 @@ public static class Scenes
 			for (int i = 0; i < 4; i++)
 			{
 				GameObject vb = Placeholders.Child(vbs, "vb" + m + "_" + i);
-				vb.transform.localPosition = new Vector3(-0.03f + 0.02f * i, 0f, -0.04f);
+				vb.transform.localPosition = m == 1 ? tiles1[i] : new Vector3(-0.03f + 0.02f * i, 0f, -0.04f);
 				Placeholders.Add<VirtualButtonBehaviour>(vb).VirtualButtonName = "" + i;
 				Placeholders.Add<MeshRenderer>(vb);
 			}
@@ -410,11 +456,11 @@ public static class Scenes
 		return c;
 	}
 
-	/// <summary>A gaze target point far ahead of a camera: the code casts toward its position.</summary>
+	/// <summary>A gaze target point ahead of a camera: the code casts from the camera through it.</summary>
 	static GameObject Far(GameObject cam, string name)
 	{
 		GameObject go = Placeholders.Child(cam, name);
-		go.transform.localPosition = new Vector3(0f, 0f, 1000f);
+		go.transform.localPosition = new Vector3(0f, 0f, 1f);
 		return go;
 	}
 

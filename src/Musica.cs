@@ -14,14 +14,16 @@ public class Musica : MonoBehaviour {
 	void Awake()
 	{
 		DontDestroyOnLoad(this.gameObject);
-		// Each instance overwrites the static Trilha, so statics point to the newest copy.
-		Trilha = gameObject.AddComponent<AudioSource>();
-		Trilha.loop = true;
+		// Only the first instance makes the shared source; a copy from a reloaded scene keeps it.
+		if(!tocando){
+			Trilha = gameObject.AddComponent<AudioSource>();
+			Trilha.loop = true;
+		}
 	}
  
 	void Start() {
-		// A second copy after a scene reload destroys itself, though Trilha now points to its own
-		// source.
+		// A second copy after a scene reload destroys itself; the kept source restarts silent with
+		// this copy's clip.
 		if(tocando){
 			Destroy(this.gameObject);
 			Trilha.Stop();

@@ -37,7 +37,9 @@ public static class UM_ShareUtility
 {
 	public static void ShareMedia(string caption, string message, Texture2D texture)
 	{
-		Player.Log("[share] " + caption + " | " + message + " | " + (texture != null ? texture.name : ""));
+		// a picture made at run time (a screenshot) has no name: its size tells it
+		string picture = texture == null ? "" : texture.name != "" ? texture.name : texture.width + "x" + texture.height;
+		Player.Log("[share] " + caption + " | " + message + " | " + picture);
 	}
 }
 
