@@ -57,9 +57,8 @@ public static class SceneRV
 		GuiFixa gf = Placeholders.Add<GuiFixa>(guiFixaGO);
 
 		// ------------------------------------------------------------- cameras
-		// VR head: the gaze ray starts at cameraToRaycastRV and points along miraToRaycastRV's
-		// position (GuiFixa passes that position as the ray direction), so the head sits at the
-		// origin and the mira one unit ahead of it.
+		// VR head: the gaze ray starts at cameraToRaycastRV and passes through miraToRaycastRV,
+		// one unit ahead of it.
 		GameObject camerasVR = Pages.Obj(null, "CamerasVR", 0f, 0f, 0f);
 		roots.Add(camerasVR);
 		gf.camerasVRPai = camerasVR;

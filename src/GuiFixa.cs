@@ -794,7 +794,7 @@ public class GuiFixa : MonoBehaviour {
 			// Checks the interface layer first. A hit here takes priority over the tile fallback
 			// and the layer 17 raycast below, because both of those run only while quemColidiu is
 			// empty.
-			if(Physics.Raycast(objCameraOrigem.gameObject.transform.position, objMiraDestino.gameObject.transform.position, out hit,Mathf.Infinity, 1 << 12)) {
+			if(Physics.Raycast(objCameraOrigem.gameObject.transform.position, objMiraDestino.gameObject.transform.position - objCameraOrigem.gameObject.transform.position, out hit,Mathf.Infinity, 1 << 12)) {
 				
 				//testa a mira do botao da esquerda, que fica sempre na primeira camera, a interface
 				
@@ -881,7 +881,7 @@ public class GuiFixa : MonoBehaviour {
 			RaycastHit 		hit3D				= new RaycastHit();
 			
 
-			if(quemColidiu == "" && Physics.Raycast(cameraToRaycast.gameObject.transform.position, miraToRaycast.gameObject.transform.position, out hit3D,Mathf.Infinity, 1 << 17)) {
+			if(quemColidiu == "" && Physics.Raycast(cameraToRaycast.gameObject.transform.position, miraToRaycast.gameObject.transform.position - cameraToRaycast.gameObject.transform.position, out hit3D,Mathf.Infinity, 1 << 17)) {
 				
 				tempoAcumuladoParaAnimacao 	= tempoAcumuladoTotalObj3D;
 				quemColidiu					= hit3D.collider.gameObject.name;

@@ -1354,7 +1354,7 @@ public class GuiFixaTelvovo : MonoBehaviour
         GameObject goInstanciado = null;
         //RAYCAST DE INTERFACE
 
-        if (qualCol == string.Empty && Physics.Raycast(cameraToRaycast.gameObject.transform.position, miraToRaycast.gameObject.transform.position, out hit, Mathf.Infinity, 4096))
+        if (qualCol == string.Empty && Physics.Raycast(cameraToRaycast.gameObject.transform.position, miraToRaycast.gameObject.transform.position - cameraToRaycast.gameObject.transform.position, out hit, Mathf.Infinity, 4096))
         {
             if (hit.collider.gameObject.name != "ItemMochila")
             {
@@ -1449,7 +1449,7 @@ public class GuiFixaTelvovo : MonoBehaviour
 
         // The object raycast runs only if the interface raycast above found nothing. Interface
         // colliders therefore take priority over 3D objects behind them.
-        if (qualCol == string.Empty && Physics.Raycast(cameraToRaycast.gameObject.transform.position, miraToRaycast.gameObject.transform.position, out hit, Mathf.Infinity, 131072))
+        if (qualCol == string.Empty && Physics.Raycast(cameraToRaycast.gameObject.transform.position, miraToRaycast.gameObject.transform.position - cameraToRaycast.gameObject.transform.position, out hit, Mathf.Infinity, 131072))
         {
             if (hit.collider.gameObject.name == "Oculos")
             {

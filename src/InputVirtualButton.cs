@@ -167,7 +167,7 @@ public class InputVirtualButton : MonoBehaviour, IVirtualButtonEventHandler
 					}	
 				}
 				// Recomputes tileClick every frame for each uncovered tile.
-				checaDirecao();
+				if(Global.aparelhoToShow == "aparelho1") checaDirecao();
 			}
 		}
 		
@@ -188,7 +188,7 @@ public class InputVirtualButton : MonoBehaviour, IVirtualButtonEventHandler
 						vbs2[i].gameObject.renderer.enabled = false;
 					}
 				}
-				checaDirecao2();
+				if(Global.aparelhoToShow != "aparelho1") checaDirecao2();
 			}
 		}
 	}

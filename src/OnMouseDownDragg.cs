@@ -214,7 +214,7 @@ public class OnMouseDownDragg : MonoBehaviour
 		            RaycastHit hit; 
 		            // A raycast on layer mask 131072 (bit 17) gives the position when there is no
 		            // mouse or touch; the mouse or touch position below overrides it.
-		            if (Physics.Raycast(guiFixa.cameraToRaycast.gameObject.transform.position, guiFixa.miraToRaycast.gameObject.transform.position, out hit, Mathf.Infinity, 131072)) {
+		            if (Physics.Raycast(guiFixa.cameraToRaycast.gameObject.transform.position, guiFixa.miraToRaycast.gameObject.transform.position - guiFixa.cameraToRaycast.gameObject.transform.position, out hit, Mathf.Infinity, 131072)) {
 		                curPosition = hit.point;
 		            }
 

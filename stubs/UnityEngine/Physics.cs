@@ -474,7 +474,7 @@ namespace UnityEngine
 					if (cols[i].gameObject == cols[j].gameObject) continue;
 					if (bodies[i] == null && bodies[j] == null) continue;
 					if (bodies[i] != null && bodies[i] == bodies[j]) continue;
-					if (!bounds[i].Intersects(bounds[j])) continue;
+					if (!bounds[i].Intersects(bounds[j]) || !Overlap(cols[i], cols[j])) continue;
 					pairs.Add(new KeyValuePair<int, int>(i, j));
 				}
 			}
@@ -486,6 +486,35 @@ namespace UnityEngine
 				if (!Alive(a) || !Alive(b)) continue;
 				Deliver(b, a, bodies[p.Value]);
 			}
+		}
+
+		// Oriented boxes (a sphere as its box) overlap unless one of their separating axes parts them.
+		static bool Overlap(Collider a, Collider b)
+		{
+			Vector3 ca, sa, cb, sb;
+			if (!a.LocalBox(out ca, out sa) || !b.LocalBox(out cb, out sb)) return true;
+			Vector3[] ea = HalfEdges(a.transform.localToWorldMatrix, sa), eb = HalfEdges(b.transform.localToWorldMatrix, sb);
+			Vector3 d = b.transform.localToWorldMatrix.MultiplyPoint3x4(cb) - a.transform.localToWorldMatrix.MultiplyPoint3x4(ca);
+			List<Vector3> axes = new List<Vector3>();
+			for (int i = 0; i < 3; i++)
+			{
+				axes.Add(Vector3.Cross(ea[(i + 1) % 3], ea[(i + 2) % 3]));
+				axes.Add(Vector3.Cross(eb[(i + 1) % 3], eb[(i + 2) % 3]));
+				for (int j = 0; j < 3; j++) axes.Add(Vector3.Cross(ea[i], eb[j]));
+			}
+			foreach (Vector3 l in axes)
+			{
+				if (l.sqrMagnitude < 1e-30f) continue;
+				float r = 0f;
+				for (int i = 0; i < 3; i++) r += Math.Abs(Vector3.Dot(ea[i], l)) + Math.Abs(Vector3.Dot(eb[i], l));
+				if (Math.Abs(Vector3.Dot(d, l)) > r) return false;
+			}
+			return true;
+		}
+
+		static Vector3[] HalfEdges(Matrix4x4 m, Vector3 s)
+		{
+			return new Vector3[] { m.MultiplyVector(new Vector3(s.x * 0.5f, 0f, 0f)), m.MultiplyVector(new Vector3(0f, s.y * 0.5f, 0f)), m.MultiplyVector(new Vector3(0f, 0f, s.z * 0.5f)) };
 		}
 
 		static bool Alive(Collider c)
