@@ -40,11 +40,6 @@ public static class AppStore {
 		Player.Log("[store] purchase " + sku);
 	}
 
-	/// <summary>True while a purchase waits for its answer.</summary>
-	public static bool HasPending {
-		get { return pendentes.Count > 0; }
-	}
-
 	/// <summary>Delivers the answers of the purchases asked so far (the billing client calls it each frame).</summary>
 	public static void DeliverAnswers(){
 		if(pendentes.Count == 0){

@@ -36,7 +36,6 @@ namespace UnityEngine
 		public int layer { get; set; }
 		public float speed { get; set; } = 1f;
 		public float time { get; set; }
-		public float weight { get; set; } = 1f;
 		public WrapMode wrapMode { get; set; }
 
 		// A host or a test may set the length (the clip's, else 1 second).
@@ -71,7 +70,6 @@ namespace UnityEngine
 		List<AnimationState> m_states = new List<AnimationState>();
 
 		public AnimationClip clip { get; set; }
-		public bool playAutomatically { get; set; } = true;
 		public WrapMode wrapMode { get; set; }
 
 		// Clips by name: the state is made on first use.
@@ -89,24 +87,6 @@ namespace UnityEngine
 			if (clip != null && clip.name == name) st.clip = clip;
 			m_states.Add(st);
 			return st;
-		}
-
-		public void AddClip(AnimationClip clip, string newName)
-		{
-			AnimationState s = State(newName);
-			s.clip = clip;
-			if (clip != null) s.wrapMode = clip.wrapMode;
-		}
-
-		public AnimationClip GetClip(string name)
-		{
-			foreach (AnimationState s in m_states) if (s.name == name) return s.clip;
-			return null;
-		}
-
-		public int GetClipCount()
-		{
-			return m_states.Count;
 		}
 
 		public bool Play()
@@ -238,7 +218,6 @@ namespace UnityEngine
 		public float lifetime { get; set; }
 
 		public bool isPlaying { get { return m_playing && Alive(); } }
-		public bool isStopped { get { return !isPlaying; } }
 
 		bool Alive()
 		{

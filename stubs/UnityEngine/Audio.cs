@@ -26,7 +26,6 @@ namespace UnityEngine
 		public float volume { get; set; } = 1f;
 		public float pitch { get; set; } = 1f;
 		public bool loop { get; set; }
-		public bool mute { get; set; }
 		// Off by default here, so a host's sources do not sound on their own.
 		public bool playOnAwake { get; set; }
 

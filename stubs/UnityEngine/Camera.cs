@@ -17,7 +17,6 @@ namespace UnityEngine
 		public float nearClipPlane { get; set; } = 0.3f;
 		public float farClipPlane { get; set; } = 1000f;
 		public float depth { get; set; }
-		public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
 
 		// The first enabled camera tagged "MainCamera" on an active object, else the first enabled camera.
 		public static Camera main
@@ -58,9 +57,6 @@ namespace UnityEngine
 			return v < 0f ? 0f : (v > 1f ? 1f : v);
 		}
 
-		public int pixelWidth { get { return (int)pixelRect.width; } }
-		public int pixelHeight { get { return (int)pixelRect.height; } }
-
 		public float aspect
 		{
 			get
@@ -70,11 +66,6 @@ namespace UnityEngine
 				return p.height > 0f ? p.width / p.height : 1f;
 			}
 			set { m_aspect = value; }
-		}
-
-		public void ResetAspect()
-		{
-			m_aspect = -1f;
 		}
 
 		// ---- matrices (OpenGL convention: the camera looks down -z of its view space) ----
@@ -87,11 +78,6 @@ namespace UnityEngine
 				m_projection = value;
 				m_customProjection = true;
 			}
-		}
-
-		public void ResetProjectionMatrix()
-		{
-			m_customProjection = false;
 		}
 
 		Matrix4x4 BuildProjection()
@@ -184,23 +170,5 @@ namespace UnityEngine
 			return new Ray(near, far - near);
 		}
 
-		public Vector3 WorldToViewportPoint(Vector3 position)
-		{
-			Vector3 s = WorldToScreenPoint(position);
-			Rect p = pixelRect;
-			return new Vector3(p.width > 0f ? (s.x - p.x) / p.width : 0f, p.height > 0f ? (s.y - p.y) / p.height : 0f, s.z);
-		}
-
-		public Vector3 ViewportToWorldPoint(Vector3 position)
-		{
-			Rect p = pixelRect;
-			return ScreenToWorldPoint(new Vector3(p.x + position.x * p.width, p.y + position.y * p.height, position.z));
-		}
-
-		public Ray ViewportPointToRay(Vector3 position)
-		{
-			Rect p = pixelRect;
-			return ScreenPointToRay(new Vector3(p.x + position.x * p.width, p.y + position.y * p.height, 0f));
-		}
 	}
 }

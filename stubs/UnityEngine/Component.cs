@@ -107,8 +107,6 @@ namespace UnityEngine
 			m_live = false;
 		}
 
-		public bool useGUILayout { get; set; }
-
 		public static void print(object message)
 		{
 			Debug.Log(message);
@@ -180,9 +178,5 @@ namespace UnityEngine
 			if (routine != null) routine.m_done = true;
 		}
 
-		public void StopAllCoroutines()
-		{
-			Player.StopCoroutines(this, null, null);
-		}
 	}
 }

@@ -33,11 +33,6 @@ namespace UnityEngine
 			return button >= 0 && button < 3 && s_held[button];
 		}
 
-		public static bool GetMouseButtonDown(int button)
-		{
-			return button >= 0 && button < 3 && s_down[button];
-		}
-
 		public static bool GetMouseButtonUp(int button)
 		{
 			return button >= 0 && button < 3 && s_up[button];
@@ -49,19 +44,9 @@ namespace UnityEngine
 			return s_keysDown.Contains(key);
 		}
 
-		public static bool GetKey(KeyCode key)
-		{
-			return s_keysDown.Contains(key);
-		}
-
 		public static Touch[] touches { get { return (Touch[])s_touches.Clone(); } }
 
 		public static int touchCount { get { return s_touches.Length; } }
-
-		public static Touch GetTouch(int index)
-		{
-			return s_touches[index];
-		}
 
 		public static Vector3 acceleration { get { return s_acceleration; } }
 
@@ -83,11 +68,6 @@ namespace UnityEngine
 				case "Mouse Y": return s_down[0] ? 0f : (s_mousePosition.y - s_lastMousePosition.y) * 0.1f;
 			}
 			return 0f;
-		}
-
-		public static float GetAxisRaw(string axisName)
-		{
-			return GetAxis(axisName);
 		}
 
 		internal static void Press(int button)

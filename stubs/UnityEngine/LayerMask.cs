@@ -23,28 +23,5 @@ namespace UnityEngine
 			return m;
 		}
 
-		public static string LayerToName(int layer)
-		{
-			if (layer >= 0 && layer < names.Length) return names[layer];
-			return "";
-		}
-
-		public static int NameToLayer(string layerName)
-		{
-			if (string.IsNullOrEmpty(layerName)) return -1;
-			for (int i = 0; i < names.Length; i++) if (names[i] == layerName) return i;
-			return -1;
-		}
-
-		public static int GetMask(params string[] layerNames)
-		{
-			int mask = 0;
-			foreach (string n in layerNames)
-			{
-				int l = NameToLayer(n);
-				if (l >= 0) mask |= 1 << l;
-			}
-			return mask;
-		}
 	}
 }

@@ -20,11 +20,6 @@ namespace UnityEngine
 			set { m_name = value; }
 		}
 
-		public int GetInstanceID()
-		{
-			return m_id;
-		}
-
 		// A destroyed object compares equal to null and tests false, like the engine's objects.
 		internal static bool IsNull(Object o)
 		{
@@ -92,11 +87,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t)
 		{
 			Player.QueueDestroy(obj, t);
-		}
-
-		public static void DestroyImmediate(Object obj)
-		{
-			Player.DestroyNow(obj);
 		}
 
 		public static void DontDestroyOnLoad(Object target)

@@ -16,7 +16,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 center { get { return m_Center; } set { m_Center = value; } }
-		public Vector3 extents { get { return m_Extents; } set { m_Extents = value; } }
 		public Vector3 size { get { return m_Extents * 2f; } set { m_Extents = value * 0.5f; } }
 		public Vector3 min { get { return m_Center - m_Extents; } set { SetMinMax(value, max); } }
 		public Vector3 max { get { return m_Center + m_Extents; } set { SetMinMax(min, value); } }
@@ -221,7 +220,6 @@ namespace UnityEngine
 	public class MeshCollider : Collider
 	{
 		public Bounds meshBounds = new Bounds(new Vector3(0f, 0f, 0f), new Vector3(1f, 1f, 1f));
-		public bool convex { get; set; }
 
 		internal override bool LocalBox(out Vector3 c, out Vector3 s)
 		{
@@ -237,10 +235,8 @@ namespace UnityEngine
 		bool m_sleeping;
 
 		public Vector3 velocity { get; set; }
-		public Vector3 angularVelocity { get; set; }
 		public float mass { get; set; } = 1f;
 		public float drag { get; set; }
-		public float angularDrag { get; set; } = 0.05f;
 		public bool useGravity { get; set; } = true;
 		public bool isKinematic { get; set; }
 
@@ -271,17 +267,6 @@ namespace UnityEngine
 			m_sleeping = false;
 		}
 
-		public void Sleep()
-		{
-			m_sleeping = true;
-			velocity = Vector3.zero;
-		}
-
-		public void MovePosition(Vector3 position)
-		{
-			transform.position = position;
-		}
-
 		// One fixed step: forces and gravity change the velocity, the velocity moves the body (no collisions).
 		internal void Integrate(float dt)
 		{
@@ -306,7 +291,6 @@ namespace UnityEngine
 	{
 		public const int IgnoreRaycastLayer = 4;
 		public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-		public const int AllLayers = ~0;
 
 		public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
 

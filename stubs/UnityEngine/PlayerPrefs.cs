@@ -60,18 +60,10 @@ namespace UnityEngine
 			s_values[key] = value ?? "";
 		}
 
-		public static void DeleteKey(string key)
-		{
-			s_values.Remove(key);
-		}
-
 		public static void DeleteAll()
 		{
 			s_values.Clear();
 		}
 
-		public static void Save()
-		{
-		}
 	}
 }

@@ -19,39 +19,10 @@ namespace UnityEngine
 			m_height = height;
 		}
 
-		public Rect(Vector2 position, Vector2 size)
-		{
-			m_x = position.x;
-			m_y = position.y;
-			m_width = size.x;
-			m_height = size.y;
-		}
-
-		public static Rect MinMaxRect(float xmin, float ymin, float xmax, float ymax)
-		{
-			return new Rect(xmin, ymin, xmax - xmin, ymax - ymin);
-		}
-
 		public float x { get { return m_x; } set { m_x = value; } }
 		public float y { get { return m_y; } set { m_y = value; } }
 		public float width { get { return m_width; } set { m_width = value; } }
 		public float height { get { return m_height; } set { m_height = value; } }
-
-		public Vector2 position
-		{
-			get { return new Vector2(m_x, m_y); }
-			set { m_x = value.x; m_y = value.y; }
-		}
-		public Vector2 size
-		{
-			get { return new Vector2(m_width, m_height); }
-			set { m_width = value.x; m_height = value.y; }
-		}
-		public Vector2 center
-		{
-			get { return new Vector2(m_x + m_width / 2f, m_y + m_height / 2f); }
-			set { m_x = value.x - m_width / 2f; m_y = value.y - m_height / 2f; }
-		}
 
 		public float xMin
 		{
@@ -79,16 +50,6 @@ namespace UnityEngine
 			float x0 = Math.Min(xMin, xMax), x1 = Math.Max(xMin, xMax);
 			float y0 = Math.Min(yMin, yMax), y1 = Math.Max(yMin, yMax);
 			return point.x >= x0 && point.x < x1 && point.y >= y0 && point.y < y1;
-		}
-
-		public bool Contains(Vector3 point)
-		{
-			return Contains(new Vector2(point.x, point.y));
-		}
-
-		public bool Overlaps(Rect other)
-		{
-			return other.xMax > xMin && other.xMin < xMax && other.yMax > yMin && other.yMin < yMax;
 		}
 
 		public static bool operator ==(Rect a, Rect b)

@@ -13,8 +13,6 @@ namespace UnityEngine
 
 		public bool enabled { get { return m_enabled; } set { m_enabled = value; } }
 
-		public bool isVisible { get { return m_enabled && gameObject.activeInHierarchy; } }
-
 		public Material sharedMaterial
 		{
 			get { return m_materials.Length > 0 ? m_materials[0] : null; }
@@ -195,11 +193,6 @@ namespace UnityEngine
 		{
 			Texture t;
 			return m_textures.TryGetValue(propertyName, out t) ? t : null;
-		}
-
-		public bool HasProperty(string propertyName)
-		{
-			return m_colors.ContainsKey(propertyName) || m_floats.ContainsKey(propertyName) || m_textures.ContainsKey(propertyName);
 		}
 
 		internal override void OnCloned(Object source, Dictionary<object, object> map)

@@ -14,10 +14,7 @@ namespace UnityEngine
 
 		public static float time { get { return (float)s_time; } }
 		public static float deltaTime { get { return s_deltaTime; } }
-		public static float unscaledDeltaTime { get { return s_unscaledDeltaTime; } }
 		public static float timeSinceLevelLoad { get { return (float)s_sinceLevel; } }
-		public static float realtimeSinceStartup { get { return (float)s_realtime; } }
-		public static float unscaledTime { get { return (float)s_realtime; } }
 		public static int frameCount { get { return s_frameCount; } }
 
 		public static float fixedDeltaTime

@@ -184,11 +184,6 @@ namespace UnityEngine
 			return false;
 		}
 
-		public void DetachChildren()
-		{
-			foreach (Transform c in m_children.ToArray()) c.SetParent(null, true);
-		}
-
 		// Direct children by name; "a/b" walks down a path.
 		public Transform Find(string name)
 		{
@@ -202,11 +197,6 @@ namespace UnityEngine
 				t = found;
 			}
 			return t;
-		}
-
-		public Transform FindChild(string name)
-		{
-			return Find(name);
 		}
 
 		public IEnumerator GetEnumerator()
@@ -344,19 +334,5 @@ namespace UnityEngine
 			return TransformDirection(new Vector3(x, y, z));
 		}
 
-		public Vector3 InverseTransformDirection(Vector3 d)
-		{
-			return Quaternion.Inverse(rotation) * d;
-		}
-
-		public Vector3 TransformVector(Vector3 v)
-		{
-			return localToWorldMatrix.MultiplyVector(v);
-		}
-
-		public Vector3 InverseTransformVector(Vector3 v)
-		{
-			return worldToLocalMatrix.MultiplyVector(v);
-		}
 	}
 }

@@ -53,7 +53,7 @@ namespace UnityEngine
 	}
 
 	// Yielding a WWW in a coroutine resumes it once the request is done.
-	public sealed class WWW : IDisposable
+	public sealed class WWW
 	{
 		static readonly HttpClient s_client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 		static readonly List<Task> s_pending = new List<Task>();
@@ -133,11 +133,6 @@ namespace UnityEngine
 		public string text { get { return m_done ? m_text : ""; } }
 
 		public byte[] bytes { get { return m_done ? m_bytes : new byte[0]; } }
-
-		public void Dispose()
-		{
-			if (!m_done) m_cancel.Cancel();
-		}
 
 		internal static bool WaitAll(float timeoutSeconds)
 		{
