@@ -11,11 +11,6 @@ public class BookTests
 		return Jogo.Um<TesteAnimacao>();
 	}
 
-	static string Balao()
-	{
-		return Jogo.Um<Home>().txtBalaoAssistente.Text;
-	}
-
 	// From the home screen into the book at the first page (the menu's "Normal" slot).
 	static void NaPrimeiraPagina()
 	{
@@ -123,7 +118,7 @@ public class BookTests
 		Jogo.Faz("tap btnNext", "wait 3");
 		Assert.Equal(2, ta.page);
 		Assert.Equal(contas + 1, Global.countPaginacao);
-		Assert.Equal(AlertMessages.getTxtBalaoPagina("Historia").ToUpper(), Balao());
+		Assert.Equal(AlertMessages.getTxtBalaoPagina("Historia").ToUpper(), Jogo.Balao());
 		Assert.True(Jogo.Visivel(Jogo.Um<Home>().balaoAssistente));
 		Assert.True(Jogo.Logou("[sound] locucao (ChefBolo)"));
 		HistoriaScript historia = ta.livroAtual.GetComponent<HistoriaScript>();
@@ -135,7 +130,7 @@ public class BookTests
 		// a game page is narrated by its type
 		Jogo.Faz("tap btnNext", "wait 6");
 		Assert.True(Jogo.Logou("[sound] locucao (Chef)"));
-		Assert.Equal(AlertMessages.getTxtBalaoPagina("ChefBolo").ToUpper(), Balao());
+		Assert.Equal(AlertMessages.getTxtBalaoPagina("ChefBolo").ToUpper(), Jogo.Balao());
 	}
 
 	[Fact]
@@ -182,7 +177,7 @@ public class BookTests
 		VaiAte(6);
 		Assert.Equal("Buy", ta.vSequencia[ta.page]);
 		Assert.Equal("Buy", ta.containerLivros.transform.GetChild(0).name);
-		Assert.Equal(AlertMessages.getTxtBalaoPagina("Free").ToUpper(), Balao());
+		Assert.Equal(AlertMessages.getTxtBalaoPagina("Free").ToUpper(), Jogo.Balao());
 		Assert.True(Jogo.Visivel(ta.btnBuy.gameObject));
 		// the closing page has no Next: the demo ends here
 		Assert.False(Jogo.Visivel(ta.btnNext.gameObject));

@@ -56,7 +56,7 @@ public class GamesTests
 		Jogo.Faz("click bolo007", "wait 2");
 		Assert.True(Jogo.Logou("[sound] Achievement"));
 		Assert.True(Jogo.Logou("[sound] locucao (Chef2)"));
-		Assert.Equal(AlertMessages.getTxtBalaoPagina("muitobem").ToUpper(), Jogo.Um<Home>().txtBalaoAssistente.Text);
+		Assert.Equal(AlertMessages.getTxtBalaoPagina("muitobem").ToUpper(), Jogo.Balao());
 		Assert.False(Ganhou(ta));
 
 		// the cherry it revealed is picked, moved and dropped; it comes to rest on the page
@@ -279,7 +279,7 @@ public class GamesTests
 		Assert.False(ta.congratsEn.gameObject.activeSelf);
 		Assert.True(ta.congratsPt.IsPlaying("entrada"));
 		Assert.True(Jogo.Um<Home>().vConfeti[0].enableEmission);
-		Assert.Equal("MUITO BEM", Jogo.Um<Home>().txtBalaoAssistente.Text);
+		Assert.Equal("MUITO BEM", Jogo.Balao());
 		Assert.True(Jogo.Visivel(ta.btnNext.gameObject));
 		Assert.Equal(1, PlayerPrefs.GetInt("_Astronauta1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("countTouchEnd"));

@@ -76,6 +76,12 @@ public static class Jogo
 		return true;
 	}
 
+	// What the assistant's balloon says.
+	public static string Balao()
+	{
+		return Um<Home>().txtBalaoAssistente.Text;
+	}
+
 	public static string Painel()
 	{
 		return Um<GUIManager>().panelManager.CurrentPanel.name;

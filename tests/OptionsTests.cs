@@ -118,9 +118,9 @@ public class OptionsTests
 		Assert.Equal("Opciones", titulo.Text);
 		// the balloon's next text is in the new language
 		Jogo.Faz("tap btnVoltar", "wait 1", "click livroCollider", "wait 2", "tap Normal", "wait 6");
-		Assert.Equal(AlertMessages.getTxtBalaoPagina("Normal").ToUpper(), Jogo.Um<Home>().txtBalaoAssistente.Text);
+		Assert.Equal(AlertMessages.getTxtBalaoPagina("Normal").ToUpper(), Jogo.Balao());
 		Global.language = "pt";
-		Assert.NotEqual(AlertMessages.getTxtBalaoPagina("Normal").ToUpper(), Jogo.Um<Home>().txtBalaoAssistente.Text);
+		Assert.NotEqual(AlertMessages.getTxtBalaoPagina("Normal").ToUpper(), Jogo.Balao());
 	}
 
 	[Fact]

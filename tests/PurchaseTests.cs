@@ -65,7 +65,7 @@ public class PurchaseTests
 	{
 		Jogo.NaHome();
 		TesteAnimacao ta = NaPaginaBuy();
-		Assert.Equal(AlertMessages.getTxtBalaoPagina("Free").ToUpper(), Jogo.Um<Home>().txtBalaoAssistente.Text);
+		Assert.Equal(AlertMessages.getTxtBalaoPagina("Free").ToUpper(), Jogo.Balao());
 		Assert.True(Jogo.Visivel(ta.btnBuy.gameObject));
 		Assert.True(ta.buy.internetOk.activeInHierarchy);
 		Assert.False(ta.buy.internetError.activeInHierarchy);
@@ -109,7 +109,7 @@ public class PurchaseTests
 		Assert.Equal(5, ta.page);
 		Assert.True(Jogo.Logou("[sound] locucao (BuyEnd)"));
 		Assert.True(ta.congratsPt.gameObject.activeInHierarchy);
-		Assert.Equal(AlertMessages.getTxtBalaoPagina("muitobem").ToUpper(), Jogo.Um<Home>().txtBalaoAssistente.Text);
+		Assert.Equal(AlertMessages.getTxtBalaoPagina("muitobem").ToUpper(), Jogo.Balao());
 		Jogo.Faz("tap btnContinue", "wait 1");
 		Assert.Equal("Lixo", Jogo.Painel());
 		Jogo.Faz("tap btnNext", "wait 6");

@@ -20,7 +20,7 @@ public class StartTests
 		Assert.True(Jogo.Visivel(ta.btnRA.gameObject));
 		Assert.True(Jogo.Visivel(ta.livroCollider));
 		// the balloon says hello while the intro ends
-		Assert.Equal(AlertMessages.getTxtBalaoPagina("Normal").ToUpper(), Jogo.Um<Home>().txtBalaoAssistente.Text);
+		Assert.Equal(AlertMessages.getTxtBalaoPagina("Normal").ToUpper(), Jogo.Balao());
 	}
 
 	[Fact]

@@ -10,11 +10,6 @@ public class VrTests
 		return Jogo.Um<GuiFixaTelvovo>();
 	}
 
-	static string Balao()
-	{
-		return Jogo.Um<Home>().txtBalaoAssistente.Text;
-	}
-
 	// Home screen, glasses clicked, VR tutorial enabled: first-person VR.
 	static void EmVR()
 	{
@@ -46,7 +41,7 @@ public class VrTests
 		EmVR();
 		Jogo.Faz("look Jogador", "wait 2", "click Oculos", "wait 2");
 		Assert.Equal("Lixo", Jogo.Painel());
-		Assert.Equal(AlertMessages.getTxtBalaoPagina("vrjahabilitada").ToUpper(), Balao());
+		Assert.Equal(AlertMessages.getTxtBalaoPagina("vrjahabilitada").ToUpper(), Jogo.Balao());
 	}
 
 	[Fact]
@@ -67,9 +62,9 @@ public class VrTests
 		// the home hides for the tutorial text
 		Assert.True(ta.bTutoVR);
 		Assert.False(Jogo.Visivel(ta.livroCollider));
-		Assert.Equal(AlertMessages.getTxtBalaoPagina("miraemmim").ToUpper(), Balao());
+		Assert.Equal(AlertMessages.getTxtBalaoPagina("miraemmim").ToUpper(), Jogo.Balao());
 		Jogo.Faz("look Jogador", "wait 2");
-		Assert.Equal(AlertMessages.getTxtBalaoPagina("muitobem").ToUpper(), Balao());
+		Assert.Equal(AlertMessages.getTxtBalaoPagina("muitobem").ToUpper(), Jogo.Balao());
 		Assert.False(ta.bTutoVR);
 		Assert.True(Jogo.Visivel(ta.livroCollider));
 		Assert.Equal(Vector3.one, ta.transform.localScale);
