@@ -26,7 +26,7 @@ public class GameBillingManagerTelvovo : MonoBehaviour {
 		}
 		if(aprovada){
 			string msg = AlertMessages.GetText("compraOk");
-			Player.Log("[store] " + msg);
+			Debug.Log("[store] " + msg);
 			if(testeAnimacao){
 				testeAnimacao.compraOk();
 			}
@@ -42,7 +42,7 @@ public class GameBillingManagerTelvovo : MonoBehaviour {
 			if(msg == ""){
 				msg = AlertMessages.GetText("erroiniciarloja");
 			}
-			Player.Log("[store] " + msg);
+			Debug.Log("[store] " + msg);
 			if(buyGui){
 				buyGui.compraErro(msg);
 			}

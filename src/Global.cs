@@ -94,6 +94,6 @@ public static class Global {
 
 	// a page-view hit
 	public static void analytics(string page){
-		Player.Log("[analytics] " + page);
+		Debug.Log("[analytics] " + page);
 	}
 }
