@@ -93,6 +93,12 @@ public static class Host
 				Steps(Frames);
 				break;
 			case "gyro":
+				// "gyro off" / "gyro on": a phone without / with a gyroscope
+				if (arg == "off" || arg == "on")
+				{
+					Player.SupportsGyroscope = arg == "on";
+					break;
+				}
 				Player.SetGyroAttitude(Quaternion.Euler(Number(a, 1, 0f), Number(a, 2, 0f), Number(a, 3, 0f)));
 				Steps(Frames);
 				break;

@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The store ("loja"): asks the app store for a purchase and tells the game the answer. Unpaid:
-/// the store's message on the BuyGui and Options pages (compraErro). Paid: TesteAnimacao unlocks
-/// the book (compraOk) and both pages show "compraOk".
+/// The store ("loja"): asks the app store for a purchase and tells the page that asked
+/// (Global.origemIdade: "Options" restores, "Buy"/"BuyGui" buy). Unpaid: that page's compraErro.
+/// Paid: TesteAnimacao unlocks the book (compraRestaurada or compraOk) and that page's compraOk.
 /// </summary>
 public class GameBillingManagerTelvovo : MonoBehaviour {
 
@@ -24,17 +24,23 @@ public class GameBillingManagerTelvovo : MonoBehaviour {
 		if(!this){
 			return;
 		}
+		bool restauracao = Global.origemIdade == "Options";
 		if(aprovada){
 			string msg = AlertMessages.GetText("compraOk");
 			Debug.Log("[store] " + msg);
 			if(testeAnimacao){
-				testeAnimacao.compraOk();
+				if(restauracao){
+					testeAnimacao.compraRestaurada();
+				} else {
+					testeAnimacao.compraOk();
+				}
 			}
-			if(buyGui){
+			if(restauracao){
+				if(options){
+					options.compraOk(msg);
+				}
+			} else if(buyGui){
 				buyGui.compraOk(msg);
-			}
-			if(options){
-				options.compraOk(msg);
 			}
 		} else {
 			string msg = AlertMessages.GetText(codigo);
@@ -43,11 +49,12 @@ public class GameBillingManagerTelvovo : MonoBehaviour {
 				msg = AlertMessages.GetText("erroiniciarloja");
 			}
 			Debug.Log("[store] " + msg);
-			if(buyGui){
+			if(restauracao){
+				if(options){
+					options.compraErro(msg);
+				}
+			} else if(buyGui){
 				buyGui.compraErro(msg);
-			}
-			if(options){
-				options.compraErro(msg);
 			}
 		}
 	}

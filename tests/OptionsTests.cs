@@ -154,16 +154,28 @@ public class OptionsTests
 		Jogo.Faz("wait 1");
 		Assert.Equal(AlertMessages.GetText("PaymentCancelled"), o.txtResultado.Text);
 		Assert.True(Global.free);
-		// the store approves (this test only): full edition
+		// the refusal is Options' alone: BuyGui's buy button is left as it was and still buys
+		Assert.False(Jogo.Logou("[sound] BtnPrev"));
+		Jogo.Faz("tap btnVoltar", "wait 1", "tap btnBuyGui", "wait 1");
+		Jogo.RespondeIdade(true);
+		Assert.True(Jogo.Visivel(Jogo.Um<BuyGui>().btnBuy.gameObject));
+		Jogo.Faz("tap btnBuy", "wait 1", "tap btnVoltar", "wait 1");
+		Assert.Equal(2, Player.LogLines.Count(l => l == "[store] purchase capitulo1"));
+		// the store approves (this test only): a restored purchase, full edition
+		o = AbreOptions();
 		AppStore.ApproveNextPurchaseForTest();
 		Jogo.Faz("tap btnRestore", "wait 1");
 		Assert.False(Global.free);
-		Assert.Equal(2, Player.LogLines.Count(l => l == "[store] purchase capitulo1"));
+		Assert.Equal(1, Global.countBuyRestaurada);
+		Assert.Equal(0, Global.countBuyFinish);
+		Assert.True(Jogo.Logou("[analytics] /BuyRestaurada"));
+		Assert.Equal(AlertMessages.GetText("comprajaresgatada"), o.txtResultado.Text);
+		Assert.Equal(3, Player.LogLines.Count(l => l == "[store] purchase capitulo1"));
 		Jogo.Faz("tap btnVoltar", "wait 1");
 		o = AbreOptions();
 		Jogo.Faz("tap btnRestore", "wait 1");
 		Assert.Equal(AlertMessages.GetText("comprajaresgatada"), o.txtResultado.Text);
-		Assert.Equal(2, Player.LogLines.Count(l => l == "[store] purchase capitulo1"));
+		Assert.Equal(3, Player.LogLines.Count(l => l == "[store] purchase capitulo1"));
 	}
 
 	[Fact]
