@@ -108,7 +108,9 @@ public class ArqueologoScript : MonoBehaviour {
 				Destroy(go);
 			}
 		}
-		// Delayed so the Destroy above has taken effect before the remaining pieces are counted.
+		// Delayed so the Destroy above has taken effect before the remaining pieces are counted;
+		// a check still waiting is dropped, so two quick placements count once.
+		CancelInvoke("checkWin");
 		Invoke("checkWin",0.5f);
 	}
 	

@@ -274,7 +274,7 @@ public class DentistaScript : MonoBehaviour
 				}
 				
 				///Compara se o contador eh igual a quantidade de passos do problema
-				if(contador >= vDentesPodres.Length)
+				if(contador >= vDentesBrancos.Length)
 				{			
 					completou = true;
 					home.ganhouPagina("dentista");

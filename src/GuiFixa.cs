@@ -410,6 +410,7 @@ public class GuiFixa : MonoBehaviour {
 		}
 		else {
 			txtBtnRV.Text = "VR OFF";
+			vrCameraL.gameObject.SetActive(true);
 		}
 		
 		cameraToRaycast = cameraToRaycastRV.gameObject;

@@ -110,7 +110,9 @@ public class MecanicoScript : MonoBehaviour
 				Destroy(go);
 			}
 		}
-		// Deferred so the destroyed objects read as null by the time the count runs.
+		// Deferred so the destroyed objects read as null by the time the count runs; a check still
+		// waiting is dropped, so two quick placements count once.
+		CancelInvoke("checkWin");
 		Invoke("checkWin", 0.5f);
 	}
 	
@@ -185,7 +187,7 @@ public class MecanicoScript : MonoBehaviour
 	
 	void winDelay()
 	{
-		home.ganhouPagina("arqueologo");
+		home.ganhouPagina("mecanico");
 	}
 	
 	// Update is called once per frame

@@ -114,9 +114,10 @@ public class MouseOrbitCentralizacao : MonoBehaviour
 		
 		rotationTemp = Quaternion.Euler ( auxY, auxX, 0);
 
-		// The x and y added are quaternion components within -1..1, so each angle changes by under
-		// one degree per frame.
-		transform.localEulerAngles = new Vector3(transform.localEulerAngles.x + rotationTemp.x,transform.localEulerAngles.y + rotationTemp.y,transform.localEulerAngles.z);
+		// Each frame turns by half the eased angles in radians (the step a slow drag always had),
+		// yaw about the parent's up and pitch about the own X axis, so a fast drag keeps its
+		// direction and the pitch can pass 90 degrees.
+		transform.localRotation = Quaternion.Euler(0, auxX * Mathf.Deg2Rad * 0.5f, 0) * transform.localRotation * Quaternion.Euler(auxY * Mathf.Deg2Rad * 0.5f, 0, 0);
 		
 	}
 	

@@ -665,10 +665,11 @@ public class TesteAnimacao : UIPage {
 	private IEnumerator GetScreenshot(){
 		// ReadPixels must run after the frame is rendered, hence the wait for end of frame. The
 		// whole screen goes into an RGB24 texture that stays in tex until PostScreenshot shares
-		// it.
+		// it; an earlier capture's texture is destroyed first.
 		yield return new WaitForEndOfFrame();
 		int width = Screen.width;
 		int height = Screen.height;
+		if(tex) Destroy(tex);
 		tex = new Texture2D( width, height, TextureFormat.RGB24, false );
 		tex.ReadPixels( new Rect(0, 0, width, height), 0, 0);
 		tex.Apply();

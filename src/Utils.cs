@@ -11,7 +11,7 @@ public class Utils {
 		// Integer division gives whole units, so 3725 s yields 1 h and 2 min.
 		float hor = Mathf.FloorToInt(t)/60/60;
 		float min = Mathf.FloorToInt(t) % 3600/60;
-		float sec = (Mathf.Floor((t % 60)*1000)/1000);
+		float sec = Mathf.Floor(t % 60);
 		return hor.ToString("00")+":"+min.ToString("00")+":"+sec.ToString("00");
 	}
 	
@@ -36,7 +36,8 @@ public class Utils {
 	public static void ShowObject(GameObject objectShowed)	
 	{
 		Renderer[] mRenderers = objectShowed.GetComponentsInChildren<Renderer>();
-		// With one renderer or none in the children, only objectShowed's own renderer is enabled.
+		// The list holds objectShowed's own renderer too; a single one, on the object or a child,
+		// is enabled alone, and with none there is nothing to show.
 		if(mRenderers.Length>1)
 		{
 			for(int i = 0; i<mRenderers.Length;i++)
@@ -44,9 +45,9 @@ public class Utils {
 				mRenderers[i].enabled = true;	
 			}
 		}
-		else
+		else if(mRenderers.Length == 1)
 		{
-			objectShowed.renderer.enabled = true;
+			mRenderers[0].enabled = true;
 		}
 	}
 }

@@ -105,12 +105,13 @@ public class GamesTests
 		Assert.Null(Jogo.Objeto("Peca1"));
 		Assert.Same(m.mOriginal, m.vItensGhost[0].renderer.sharedMaterial);
 		Assert.True(Jogo.Logou("[sound] BtnNext"));
-		Jogo.Faz("drag Peca2 0 150", "wait 2");
 		Assert.False(Ganhou(ta));
-		Jogo.Faz("drag Peca3 0 200", "wait 1.2");
+		// the last two parts fitted at once win the page once
+		Jogo.Faz("drag Peca2 0 150", "drag Peca3 0 200", "wait 1.2");
 		Assert.True(m.objScale.IsPlaying("voando"));
 		Jogo.Faz("wait 1");
 		Assert.True(Ganhou(ta));
+		Assert.Equal(1, Global.countTouchEnd);
 		Jogo.Faz("wait 1");
 		Assert.True(NoParabens(ta, m.objScale.transform.parent.gameObject));
 	}
@@ -146,12 +147,13 @@ public class GamesTests
 	{
 		TesteAnimacao ta = NoLivroCompleto("ArqueologoDino");
 		Assert.Equal("ArqueologoDino", ta.vSequenciaLoad[ta.page]);
-		Jogo.Faz("wait 3", "drag Peca1 0 100", "wait 2", "drag Peca2 0 150", "wait 2");
+		Jogo.Faz("wait 3", "drag Peca1 0 100", "wait 2");
 		Assert.False(Ganhou(ta));
-		Jogo.Faz("drag Peca3 0 200", "wait 1.2");
+		Jogo.Faz("drag Peca2 0 150", "drag Peca3 0 200", "wait 1.2");
 		Assert.True(ta.arqueologo.objScale.IsPlaying("gritando"));
 		Jogo.Faz("wait 1");
 		Assert.True(Ganhou(ta));
+		Assert.Equal(1, Global.countTouchEnd);
 		Jogo.Faz("wait 1.5");
 		GameObject pivot = ta.arqueologo.objScale.transform.parent.gameObject;
 		Assert.True(NoParabens(ta, pivot));

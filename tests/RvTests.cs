@@ -82,6 +82,9 @@ public class RvTests
 		Assert.Equal("VR OFF", gf.txtBtnRV.Text);
 		Assert.Equal(1f, gf.vrCameraL.rect.width);
 		Assert.False(gf.vrCameraR.gameObject.activeSelf);
+		// the orbit product and back: the one-view camera films the menu again
+		Jogo.Faz("tap btn7", "wait 1", "tap btnVoltarProdutoVR", "wait 1");
+		Assert.True(gf.vrCameraL.gameObject.activeSelf);
 		Jogo.Faz("tap btnCameraRV");
 		Assert.Equal("VR ON", gf.txtBtnRV.Text);
 		Assert.Equal(0.5f, gf.vrCameraL.rect.width);

@@ -50,6 +50,12 @@ public class ScriptTests
 		eixo.velocidade = 90f;
 		Player.Run(1f);
 		Near(90f, eixo.transform.localEulerAngles.y, 0.5f);
+		// about X the spin goes on past 90 degrees
+		AutoRotateEixo x = Place<AutoRotateEixo>("x");
+		x.eixoX = true;
+		x.velocidade = 90f;
+		Player.Run(1.5f);
+		Assert.True(Quaternion.Angle(Quaternion.Euler(135f, 0f, 0f), x.transform.localRotation) < 1f);
 	}
 
 	[Fact]
@@ -149,6 +155,7 @@ public class ScriptTests
 	public void UtilsFormatsTimesAndSwitchesRenderers()
 	{
 		Assert.Equal("01:02:05", Utils.FormatTime(3725f));
+		Assert.Equal("00:00:59", Utils.FormatTime(59.7f));
 		Assert.Equal("02:05.250", Utils.FormatTimeMili(3725.25f));
 		GameObject raiz = new GameObject("raiz");
 		Renderer a = Place<MeshRenderer>("a", raiz);
@@ -157,6 +164,12 @@ public class ScriptTests
 		Assert.False(a.enabled || b.enabled);
 		Utils.ShowObject(raiz);
 		Assert.True(a.enabled && b.enabled);
+		// one renderer, on a child only
+		GameObject pai = new GameObject("pai");
+		Renderer filho = Place<MeshRenderer>("filho", pai);
+		Utils.HideObject(pai);
+		Utils.ShowObject(pai);
+		Assert.True(filho.enabled);
 	}
 
 	[Fact]

@@ -332,7 +332,13 @@ public class UiSoundTests
 	{
 		MouseOrbitCentralizacao spin = new GameObject("spin").AddComponent<MouseOrbitCentralizacao>();
 		Player.SetTouches(new[] { new Touch(0, new Vector2(100f, 100f), new Vector2(50f, 0f), TouchPhase.Moved) });
-		Player.Run(0.5f);
+		// a fast drag keeps turning the way it goes
+		for (int i = 0; i < 30; i++)
+		{
+			float y = spin.transform.localEulerAngles.y;
+			Player.Step();
+			Assert.True(Mathf.DeltaAngle(y, spin.transform.localEulerAngles.y) > 0f);
+		}
 		Player.SetTouches(new Touch[0]);
 		float antes = spin.auxX;
 		Player.Step();
