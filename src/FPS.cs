@@ -39,7 +39,7 @@ public class FPS : MonoBehaviour {
         if( timeleft <= 0.0 )
         {
            // display two fractional digits (f2 format)
-           fpsText = "" + (accum/frames).ToString("f2");
+           fpsText = (accum/frames).ToString("f2");
          
            // Begins the next sampling window; frames and rate sum reset together so the average
            // covers only this window.

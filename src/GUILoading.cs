@@ -20,7 +20,7 @@ public class GUILoading : MonoBehaviour {
 		// Language is only set on "audiosplash"; later scenes keep it.
 		if (Application.loadedLevelName == "audiosplash")
 		{
-			string language = "" + Application.systemLanguage.ToString();
+			string language = Application.systemLanguage.ToString();
 			
 			// Any system language other than Portuguese or Spanish falls back to "eng".
 			if (language == "Portuguese")

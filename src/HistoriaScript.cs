@@ -22,8 +22,8 @@ public class HistoriaScript : MonoBehaviour
 	/// </summary>
 	public void setConteudo(string strConteudo, string strProximaPagina)
 	{
-		sprite.PlayAnim(string.Empty + strConteudo);
-		txtConteudo.Text = AlertMessages.getTxtDescPagina(string.Empty + strConteudo);
+		sprite.PlayAnim(strConteudo);
+		txtConteudo.Text = AlertMessages.getTxtDescPagina(strConteudo);
 		
 		// With no matching name the floor keeps its previous texture.
 		for(int a=0; a<chaoNames.Length; a++)

@@ -99,7 +99,7 @@ public class Home : UIPage {
 			iTween.Stop(balaoAssistente);
 			iTween.ScaleTo(balaoAssistente, iTween.Hash("delay", 0f, "time", .5f, "x", 0, "y", 0, "z", 0, "easetype", "easeInBack", "isLocal", true));
 			
-			guiFixa.pagesManager.BringIn(string.Empty + pPanel);
+			guiFixa.pagesManager.BringIn(pPanel);
 		}
 	}
 	

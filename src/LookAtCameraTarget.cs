@@ -7,7 +7,7 @@ public class LookAtCameraTarget : MonoBehaviour
 	void Start ()
 	{
 		// Needs a scene object named GUIFixo; without one, GetComponent below throws.
-		GameObject objGUIFixa = (GameObject) GameObject.Find("GUIFixo");
+		GameObject objGUIFixa = GameObject.Find("GUIFixo");
 		guiFixa = objGUIFixa.GetComponent<GuiFixaTelvovo>();
 	}
 

@@ -6,7 +6,7 @@ public class LookAtCameraTargetY : MonoBehaviour {
 	public Transform target;
 	
 	void Start() {
-		GameObject objGUIFixa = (GameObject) GameObject.Find("GUIFixo");
+		GameObject objGUIFixa = GameObject.Find("GUIFixo");
 		guiFixa = objGUIFixa.GetComponent<GuiFixaTelvovo>();
 	}
 

@@ -207,13 +207,13 @@ public class Options : UIPage
 		// or after leaving for the store, leaves Global.bMusic untouched.
 		if(esperandoOnEnter)
 		{
-			Vector3 oldScale = ((IUIObject)obj).gameObject.transform.localScale;
+			Vector3 oldScale = obj.gameObject.transform.localScale;
 			
-			iTween.ScaleTo(((IUIObject)obj).gameObject, iTween.Hash("time", 0.5f, "x", oldScale.x*1.2f, "y", oldScale.y*1.2f, "easetype", "easeOutElastic"));
-			iTween.ScaleTo(((IUIObject)obj).gameObject, iTween.Hash("time", 0.5f, "delay", 0.1f, "x", oldScale.x, "y", oldScale.y, "easetype", "easeOutElastic"));
+			iTween.ScaleTo(obj.gameObject, iTween.Hash("time", 0.5f, "x", oldScale.x*1.2f, "y", oldScale.y*1.2f, "easetype", "easeOutElastic"));
+			iTween.ScaleTo(obj.gameObject, iTween.Hash("time", 0.5f, "delay", 0.1f, "x", oldScale.x, "y", oldScale.y, "easetype", "easeOutElastic"));
 			
 			
-			UIStateToggleBtn toggle = ((IUIObject)obj) as UIStateToggleBtn;
+			UIStateToggleBtn toggle = obj as UIStateToggleBtn;
 
 			if(toggle.StateName == "checked")
 			{
@@ -238,13 +238,13 @@ public class Options : UIPage
 	{
 		if(esperandoOnEnter)
 		{
-			Vector3 oldScale = ((IUIObject)obj).gameObject.transform.localScale;
+			Vector3 oldScale = obj.gameObject.transform.localScale;
 			
-			iTween.ScaleTo(((IUIObject)obj).gameObject, iTween.Hash("time", 0.5f, "x", oldScale.x*1.2f, "y", oldScale.y*1.2f, "easetype", "easeOutElastic"));
-			iTween.ScaleTo(((IUIObject)obj).gameObject, iTween.Hash("time", 0.5f, "delay", 0.1f, "x", oldScale.x, "y", oldScale.y, "easetype", "easeOutElastic"));
+			iTween.ScaleTo(obj.gameObject, iTween.Hash("time", 0.5f, "x", oldScale.x*1.2f, "y", oldScale.y*1.2f, "easetype", "easeOutElastic"));
+			iTween.ScaleTo(obj.gameObject, iTween.Hash("time", 0.5f, "delay", 0.1f, "x", oldScale.x, "y", oldScale.y, "easetype", "easeOutElastic"));
 			
 			
-			UIStateToggleBtn toggle = ((IUIObject)obj) as UIStateToggleBtn;
+			UIStateToggleBtn toggle = obj as UIStateToggleBtn;
 		
 			if(toggle.StateName == "checked")
 			{
@@ -261,13 +261,13 @@ public class Options : UIPage
 	{
 		if(esperandoOnEnter)
 		{
-			Vector3 oldScale = ((IUIObject)obj).gameObject.transform.localScale;
+			Vector3 oldScale = obj.gameObject.transform.localScale;
 			
-			iTween.ScaleTo(((IUIObject)obj).gameObject, iTween.Hash("time", 0.5f, "x", oldScale.x*1.2f, "y", oldScale.y*1.2f, "easetype", "easeOutElastic"));
-			iTween.ScaleTo(((IUIObject)obj).gameObject, iTween.Hash("time", 0.5f, "delay", 0.1f, "x", oldScale.x, "y", oldScale.y, "easetype", "easeOutElastic"));
+			iTween.ScaleTo(obj.gameObject, iTween.Hash("time", 0.5f, "x", oldScale.x*1.2f, "y", oldScale.y*1.2f, "easetype", "easeOutElastic"));
+			iTween.ScaleTo(obj.gameObject, iTween.Hash("time", 0.5f, "delay", 0.1f, "x", oldScale.x, "y", oldScale.y, "easetype", "easeOutElastic"));
 			
 			
-			UIStateToggleBtn toggle = ((IUIObject)obj) as UIStateToggleBtn;
+			UIStateToggleBtn toggle = obj as UIStateToggleBtn;
 		
 			if(toggle.StateName == "checked")
 			{
@@ -284,13 +284,13 @@ public class Options : UIPage
 	{
 		if(esperandoOnEnter)
 		{
-			Vector3 oldScale = ((IUIObject)obj).gameObject.transform.localScale;
+			Vector3 oldScale = obj.gameObject.transform.localScale;
 			
-			iTween.ScaleTo(((IUIObject)obj).gameObject, iTween.Hash("time", 0.5f, "x", oldScale.x*1.2f, "y", oldScale.y*1.2f, "easetype", "easeOutElastic"));
-			iTween.ScaleTo(((IUIObject)obj).gameObject, iTween.Hash("time", 0.5f, "delay", 0.1f, "x", oldScale.x, "y", oldScale.y, "easetype", "easeOutElastic"));
+			iTween.ScaleTo(obj.gameObject, iTween.Hash("time", 0.5f, "x", oldScale.x*1.2f, "y", oldScale.y*1.2f, "easetype", "easeOutElastic"));
+			iTween.ScaleTo(obj.gameObject, iTween.Hash("time", 0.5f, "delay", 0.1f, "x", oldScale.x, "y", oldScale.y, "easetype", "easeOutElastic"));
 			
 			
-			UIStateToggleBtn toggle = ((IUIObject)obj) as UIStateToggleBtn;
+			UIStateToggleBtn toggle = obj as UIStateToggleBtn;
 		
 			if(toggle.StateName == "checked")
 			{
@@ -313,13 +313,13 @@ public class Options : UIPage
 	{
 		if(esperandoOnEnter)
 		{
-			Vector3 oldScale = ((IUIObject)obj).gameObject.transform.localScale;
+			Vector3 oldScale = obj.gameObject.transform.localScale;
 			
-			iTween.ScaleTo(((IUIObject)obj).gameObject, iTween.Hash("time", 0.5f, "x", oldScale.x*1.2f, "y", oldScale.y*1.2f, "easetype", "easeOutElastic"));
-			iTween.ScaleTo(((IUIObject)obj).gameObject, iTween.Hash("time", 0.5f, "delay", 0.1f, "x", oldScale.x, "y", oldScale.y, "easetype", "easeOutElastic"));
+			iTween.ScaleTo(obj.gameObject, iTween.Hash("time", 0.5f, "x", oldScale.x*1.2f, "y", oldScale.y*1.2f, "easetype", "easeOutElastic"));
+			iTween.ScaleTo(obj.gameObject, iTween.Hash("time", 0.5f, "delay", 0.1f, "x", oldScale.x, "y", oldScale.y, "easetype", "easeOutElastic"));
 			
 			
-			UIStateToggleBtn toggle = ((IUIObject)obj) as UIStateToggleBtn;
+			UIStateToggleBtn toggle = obj as UIStateToggleBtn;
 		
 			if(toggle.StateName == "checked")
 			{
@@ -643,7 +643,7 @@ public class Options : UIPage
 		// Global flag is rewritten.
 		esperandoOnEnter = false;
 			
-		txtVersao.Text = "" + Global.versao;
+		txtVersao.Text = Global.versao;
 			
 		// Full screen is offered only on the facebook build. Elsewhere the button is moved out of
 		// view.

@@ -106,10 +106,10 @@ public class RAShowTag : MonoBehaviour {
 	
 	public void show3D(string strid ){
 		Debug.Log("show3D idAtual:"+Global.aparelhoToShow+" mostra:"+strid);
-		Global.aparelhoToShow = string.Empty + strid;
+		Global.aparelhoToShow = strid;
 		// Splits on 'o': "aparelho3" gives "aparelh" and "3". Any other shape throws or indexes
 		// outside id.
-		string[] vStrId = strid.Split("o"[0]);
+		string[] vStrId = strid.Split('o');
 		int id = int.Parse(vStrId[1]);
 		this.id[id-1] = true;
 
@@ -130,7 +130,7 @@ public class RAShowTag : MonoBehaviour {
 	public void showMarcacao(string strid ){
 		home.guiFixa.bAlgumaTagNaTela = false; 
 
-		string[] vStrId = strid.Split("o"[0]);
+		string[] vStrId = strid.Split('o');
 		int id = int.Parse(vStrId[1]);
 		this.id[id-1] = false;
 	}

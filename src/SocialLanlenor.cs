@@ -45,8 +45,8 @@ public class SocialLanlenor: UIPage {
 		      
 		iPhoneSettings.screenCanDarken = false;
 		      
-		// -1 is Unity's SleepTimeout.NeverSleep, which keeps the screen on during AR.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen on during AR.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         if (Application.loadedLevelName == Global.homeCenaProjeto) {
 			if(btnSairSim){
@@ -79,7 +79,7 @@ public class SocialLanlenor: UIPage {
 		if(erro == null){
 			// Reply is fields joined by '&', with "1" first on success. Downloads reads fields 2
 			// and 3, so a short reply throws here.
-			string[] strList = resultado.Split(("&")[0]);
+			string[] strList = resultado.Split('&');
 			if(strList[0] == "1"){
 				Global.onlineBD = true;
 			}else{
@@ -100,7 +100,7 @@ public class SocialLanlenor: UIPage {
 	private void statsCallbackDownloads(string resultado, string erro){
 		Debug.Log("statsCallbackDownloads retornou ok "+ resultado +" erro "+erro);
 		if(erro == null){
-			string[] strList = resultado.Split(("&")[0]);
+			string[] strList = resultado.Split('&');
 			if(strList[0] == "1"){
 				Global.downloads = int.Parse(strList[2]);
 				Global.downloadsObjetivo = int.Parse(strList[3]);

@@ -404,11 +404,11 @@ public class TesteAnimacao : UIPage {
 			PlayerPrefs.SetInt(idLoadTemp, vJaPageCount[i]);
 		}
 		PlayerPrefs.SetString ("free", Global.free == true ? "1" : "0");
-		PlayerPrefs.SetString ("bMusic", ""+(Global.bMusic == true ? "1" : "0"));
-		PlayerPrefs.SetString ("bEffect", ""+(Global.bEffect == true ? "1" : "0"));
-		PlayerPrefs.SetString ("bLocucao", ""+(Global.bLocucao == true ? "1" : "0"));
-		PlayerPrefs.SetString ("bTilt2", ""+(Global.bTilt2 == true ? "1" : "0"));
-		PlayerPrefs.SetString ("bShare", ""+(Global.bShare == true ? "1" : "0"));
+		PlayerPrefs.SetString ("bMusic", Global.bMusic == true ? "1" : "0");
+		PlayerPrefs.SetString ("bEffect", Global.bEffect == true ? "1" : "0");
+		PlayerPrefs.SetString ("bLocucao", Global.bLocucao == true ? "1" : "0");
+		PlayerPrefs.SetString ("bTilt2", Global.bTilt2 == true ? "1" : "0");
+		PlayerPrefs.SetString ("bShare", Global.bShare == true ? "1" : "0");
 		PlayerPrefs.SetInt ("countPaginacao", Global.countPaginacao);
 		PlayerPrefs.SetInt ("countConteudoMochila", Global.countConteudoMochila);
 		PlayerPrefs.SetInt ("countFoto", Global.countFoto);
@@ -576,7 +576,7 @@ public class TesteAnimacao : UIPage {
             }
 
 			GameObject go = Instantiate(Resources.Load("Livros/" + tgName, typeof(GameObject)),new Vector3(0,0,0),Quaternion.identity) as GameObject;
-			go.name = ""+vSequencia[page];
+			go.name = vSequencia[page];
 			go.transform.parent = containerLivros.transform;
 			go.transform.localPosition = new Vector3(0f,0f,0f);
 			go.transform.localEulerAngles = new Vector3(0f,180f,0f);
@@ -586,11 +586,11 @@ public class TesteAnimacao : UIPage {
 		    if(tgName != "Historia"){
 		        if(vSequenciaLoad[page] == "Dentista1" || vSequenciaLoad[page] == "Dentista2" || vSequenciaLoad[page] == "Dentista3" || vSequenciaLoad[page] == "Dentista4"){
 						DentistaScript scriptDentista = go.GetComponentInChildren<DentistaScript>();
-			        	scriptDentista.modoPagina = ""+vSequenciaLoad[page];
+			        	scriptDentista.modoPagina = vSequenciaLoad[page];
 		        }
 		        if(vSequenciaLoad[page] == "Astronauta1" || vSequenciaLoad[page] == "Astronauta2" || vSequenciaLoad[page] == "Astronauta3"){
 						AstronautaScript scriptAstronauta = go.GetComponentInChildren<AstronautaScript>();
-			        	scriptAstronauta.modoPagina = ""+vSequenciaLoad[page];
+			        	scriptAstronauta.modoPagina = vSequenciaLoad[page];
 		        }
 		    }
 
@@ -600,7 +600,7 @@ public class TesteAnimacao : UIPage {
 			// under the root.
 			Animation[] vAnimation = go.GetComponentsInChildren<Animation>();
 			foreach(Animation anim in vAnimation){
-				if(anim.gameObject.name == ""+vSequencia[page]){
+				if(anim.gameObject.name == vSequencia[page]){
 					livroAtual = anim;
 				}
 			}
@@ -1400,7 +1400,7 @@ public class TesteAnimacao : UIPage {
 				}
 				if(vSequencia[page] == "Astronauta"){
 					home.spriteBalaoAssistente.gameObject.SetActive(true);
-					home.spriteBalaoAssistente.PlayAnim(""+vSequenciaLoad[page]);
+					home.spriteBalaoAssistente.PlayAnim(vSequenciaLoad[page]);
 				} else {
 					home.spriteBalaoAssistente.gameObject.SetActive(false);
 				}
@@ -1872,7 +1872,7 @@ public class TesteAnimacao : UIPage {
 			if(historia){
 				// A story page is never the last entry, so page+1 is always its game. The story
 				// receives its own load name and the next page's type.
-				historia.setConteudo (""+vSequenciaLoad[page], ""+vSequencia[page+1]);
+				historia.setConteudo (vSequenciaLoad[page], vSequencia[page+1]);
 			}
 		}
 		bPisoAlpha = false;

@@ -98,7 +98,7 @@ public class Trofeus : UIPage {
 			// This skips the marker entries "Historia", "Normal" and "Final", empty entries, and a
 			// repeat of the last kept name. Only back-to-back repeats are dropped, so
 			// "Normal,A,A,B" adds "A,B", but "A,B,A" keeps A twice.
-			if (stringSep[i] != "Historia" && stringSep[i] != "Normal" && stringSep[i] != "Final" && stringSep[i] != string.Empty && stringSep[i]!=(string.Empty + strPrevious)) {
+			if (stringSep[i] != "Historia" && stringSep[i] != "Normal" && stringSep[i] != "Final" && stringSep[i] != string.Empty && stringSep[i]!=strPrevious) {
 				baseString += "," + stringSep[i];
 				strPrevious = stringSep[i];
 			}
@@ -176,9 +176,9 @@ public class Trofeus : UIPage {
 					vBtn[i2].gameObject.SetActiveRecursively(true);
 					// The item name doubles as the sprite animation name, so every entry needs a
 					// matching animation on the slot sprite.
-					vSprite[i2].PlayAnim(string.Empty + stringFinal[indexStr]);
+					vSprite[i2].PlayAnim(stringFinal[indexStr]);
 					if (vJaPage[indexStr]) {
-						vBtn[i2].gameObject.name = string.Empty + stringFinal[indexStr];
+						vBtn[i2].gameObject.name = stringFinal[indexStr];
 						vSprite[i2].gameObject.renderer.material.color = new Color(1f,1f,1f,1f);
 					} else {
 						// A locked slot still shows its item, tinted black at half alpha, and
@@ -219,11 +219,11 @@ public class Trofeus : UIPage {
 		// The slot maps to item page*8+localID, and only an unlocked item reacts.
 		if (vJaPage[page*8+localID]) {
 				if (categoria=="mochila") {
-					ativaObjeto(string.Empty + stringFinal[page*8+localID]);
+					ativaObjeto(stringFinal[page*8+localID]);
 				} else {
 					// A book page is handed over through the static forcaPagina. blockLivro stays
 					// on until scale1Paginas or RemoveBlock hides it.
-					TesteAnimacao.forcaPagina = string.Empty + stringFinal[page*8+localID];
+					TesteAnimacao.forcaPagina = stringFinal[page*8+localID];
 					blockLivro.gameObject.SetActive(true);
 					testeAnimacao.clicouItemMenuLivroAberto();
 				}
@@ -245,9 +245,9 @@ public class Trofeus : UIPage {
 		int localID = 1;
 		if (vJaPage[page*8+localID]) {
 				if (categoria=="mochila") {
-					ativaObjeto(string.Empty + stringFinal[page*8+localID]);
+					ativaObjeto(stringFinal[page*8+localID]);
 				} else {
-					TesteAnimacao.forcaPagina = string.Empty + stringFinal[page*8+localID];
+					TesteAnimacao.forcaPagina = stringFinal[page*8+localID];
 					blockLivro.gameObject.SetActive(true);
 					testeAnimacao.clicouItemMenuLivroAberto();
 				}
@@ -269,9 +269,9 @@ public class Trofeus : UIPage {
 		int localID = 2;
 		if (vJaPage[page*8+localID]) {
 				if (categoria=="mochila") {
-					ativaObjeto(string.Empty + stringFinal[page*8+localID]);
+					ativaObjeto(stringFinal[page*8+localID]);
 				} else {
-					TesteAnimacao.forcaPagina = string.Empty + stringFinal[page*8+localID];
+					TesteAnimacao.forcaPagina = stringFinal[page*8+localID];
 					blockLivro.gameObject.SetActive(true);
 					testeAnimacao.clicouItemMenuLivroAberto();
 				}
@@ -293,9 +293,9 @@ public class Trofeus : UIPage {
 		int localID = 3;
 		if (vJaPage[page*8+localID]) {
 				if (categoria=="mochila") {
-					ativaObjeto(string.Empty + stringFinal[page*8+localID]);
+					ativaObjeto(stringFinal[page*8+localID]);
 				} else {
-					TesteAnimacao.forcaPagina = string.Empty + stringFinal[page*8+localID];
+					TesteAnimacao.forcaPagina = stringFinal[page*8+localID];
 					blockLivro.gameObject.SetActive(true);
 					testeAnimacao.clicouItemMenuLivroAberto();
 				}
@@ -317,9 +317,9 @@ public class Trofeus : UIPage {
 		int localID = 4;
 		if (vJaPage[page*8+localID]) {
 				if (categoria=="mochila") {
-					ativaObjeto(string.Empty + stringFinal[page*8+localID]);
+					ativaObjeto(stringFinal[page*8+localID]);
 				} else {
-					TesteAnimacao.forcaPagina = string.Empty + stringFinal[page*8+localID];
+					TesteAnimacao.forcaPagina = stringFinal[page*8+localID];
 					blockLivro.gameObject.SetActive(true);
 					testeAnimacao.clicouItemMenuLivroAberto();
 				}
@@ -341,9 +341,9 @@ public class Trofeus : UIPage {
 		int localID = 5;
 		if (vJaPage[page*8+localID]) {
 				if (categoria=="mochila") {
-					ativaObjeto(string.Empty + stringFinal[page*8+localID]);
+					ativaObjeto(stringFinal[page*8+localID]);
 				} else {
-					TesteAnimacao.forcaPagina = string.Empty + stringFinal[page*8+localID];
+					TesteAnimacao.forcaPagina = stringFinal[page*8+localID];
 					blockLivro.gameObject.SetActive(true);
 					testeAnimacao.clicouItemMenuLivroAberto();
 				}
@@ -365,9 +365,9 @@ public class Trofeus : UIPage {
 		int localID = 6;
 		if (vJaPage[page*8+localID]) {
 				if (categoria=="mochila") {
-					ativaObjeto(string.Empty + stringFinal[page*8+localID]);
+					ativaObjeto(stringFinal[page*8+localID]);
 				} else {
-					TesteAnimacao.forcaPagina = string.Empty + stringFinal[page*8+localID];
+					TesteAnimacao.forcaPagina = stringFinal[page*8+localID];
 					blockLivro.gameObject.SetActive(true);
 					testeAnimacao.clicouItemMenuLivroAberto();
 				}
@@ -389,9 +389,9 @@ public class Trofeus : UIPage {
 		int localID = 7;
 		if (vJaPage[page*8+localID]) {
 				if (categoria=="mochila") {
-					ativaObjeto(string.Empty + stringFinal[page*8+localID]);
+					ativaObjeto(stringFinal[page*8+localID]);
 				} else {
-					TesteAnimacao.forcaPagina = string.Empty + stringFinal[page*8+localID];
+					TesteAnimacao.forcaPagina = stringFinal[page*8+localID];
 					blockLivro.gameObject.SetActive(true);
 					testeAnimacao.clicouItemMenuLivroAberto();
 				}
@@ -543,7 +543,7 @@ public class Trofeus : UIPage {
 		}
 		// Expects a prefab under Resources/Mochila named exactly like the list entry.
 		itemInserido = Instantiate(Resources.Load("Mochila/"+strObj, typeof(GameObject)), new Vector3(0,0,0), Quaternion.identity) as GameObject;
-		itemInserido.name = string.Empty + strObj;
+		itemInserido.name = strObj;
 		itemInserido.transform.parent = containerObjeto.gameObject.transform;
 		itemInserido.transform.localPosition = new Vector3(0,0,0);
 		itemInserido.transform.localEulerAngles = new Vector3(0,0,0);
