@@ -1000,8 +1000,6 @@ public class GuiFixa : MonoBehaviour {
 					}
 					else {
 				
-						int p = (int)(tempoAcumulado + 1);
-
 				        // Interface buttons need the longer dwell, tempoAcumuladoTotalInterface3D
 				        // (2 s). The timer is reset before firing so the button does not fire
 				        // again on the next frame.

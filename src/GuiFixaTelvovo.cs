@@ -295,7 +295,6 @@ public class GuiFixaTelvovo : MonoBehaviour
         }
 
         home.testeAnimacao.btnRARV.transform.parent.transform.localScale = new Vector3(0, 0, 0);
-        Color colorInitCubeMap3 = cubemapBranco.renderer.material.GetColor("_TintColor");
         cubemapBranco.renderer.material.SetColor("_TintColor", new Color(1.0f, 1.0f, 1.0f, 0.5f));
 
         iTween.ScaleTo(home.testeAnimacao.btnTouch.gameObject.transform.parent.gameObject,
@@ -638,7 +637,6 @@ public class GuiFixaTelvovo : MonoBehaviour
             backgroundPlaneAlpha.renderer.material.color = new Color(1f, 1f, 1f, 0);
             home.testeAnimacao.txtRAPercent.Text = "ultra";
 
-            Color colorInitCubeMap3 = cubemapBranco.renderer.material.GetColor("_TintColor");
             cubemapBranco.renderer.material.SetColor("_TintColor", new Color(1.0f, 1.0f, 1.0f, 0.0f));
 
             iTween.Stop(home.testeAnimacao.btnTouch.gameObject.transform.parent.gameObject);
@@ -654,7 +652,6 @@ public class GuiFixaTelvovo : MonoBehaviour
             backgroundPlaneAlpha.renderer.enabled = false;
             home.testeAnimacao.txtRAPercent.Text = "normal";
 
-            Color colorInitCubeMap3 = cubemapBranco.renderer.material.GetColor("_TintColor");
             cubemapBranco.renderer.material.SetColor("_TintColor", new Color(1.0f, 1.0f, 1.0f, 0.0f));
 
             iTween.Stop(home.testeAnimacao.btnTouch.gameObject.transform.parent.gameObject);
@@ -758,7 +755,6 @@ public class GuiFixaTelvovo : MonoBehaviour
             backgroundPlaneAlpha.renderer.material.color = new Color(1f, 1f, 1f, 0);
             home.testeAnimacao.txtRAPercent.Text = "ultra";
 
-            Color colorInitCubeMap3 = cubemapBranco.renderer.material.GetColor("_TintColor");
             cubemapBranco.renderer.material.SetColor("_TintColor", new Color(1.0f, 1.0f, 1.0f, 0.0f));
 
             iTween.Stop(home.testeAnimacao.btnTouch.gameObject.transform.parent.gameObject);
@@ -774,7 +770,6 @@ public class GuiFixaTelvovo : MonoBehaviour
             backgroundPlaneAlpha.renderer.enabled = false;
             home.testeAnimacao.txtRAPercent.Text = "normal";
 
-            Color colorInitCubeMap3 = cubemapBranco.renderer.material.GetColor("_TintColor");
             cubemapBranco.renderer.material.SetColor("_TintColor", new Color(1.0f, 1.0f, 1.0f, 0.0f));
 
             iTween.Stop(home.testeAnimacao.btnTouch.gameObject.transform.parent.gameObject);
@@ -1350,8 +1345,6 @@ public class GuiFixaTelvovo : MonoBehaviour
     {
         string qualCol = string.Empty;
         RaycastHit hit;
-        GameObject obj = null;
-        GameObject goInstanciado = null;
         //RAYCAST DE INTERFACE
 
         if (qualCol == string.Empty && Physics.Raycast(cameraToRaycast.gameObject.transform.position, miraToRaycast.gameObject.transform.position - cameraToRaycast.gameObject.transform.position, out hit, Mathf.Infinity, 4096))
@@ -1385,8 +1378,6 @@ public class GuiFixaTelvovo : MonoBehaviour
                     novaPosY,
                     novaPosZ);
                 miraAnim.gameObject.transform.parent.gameObject.transform.LookAt(cameraToRaycast.gameObject.transform);
-                float hitDist = Vector3.Distance(cameraToRaycast.gameObject.transform.position, hit.point);
-                float targetObjectSize = 0.2f + (hitDist / 3);
             }
         }
 
@@ -1497,9 +1488,6 @@ public class GuiFixaTelvovo : MonoBehaviour
                         novaPosY,
                         novaPosZ);
                     miraAnim.gameObject.transform.parent.gameObject.transform.LookAt(cameraToRaycast.gameObject.transform);
-
-                    float hitDist = Vector3.Distance(cameraToRaycast.gameObject.transform.position, hit.point);
-                    float targetObjectSize = 0.2f + (hitDist / 3);
                 }
             }
             else
@@ -1528,9 +1516,6 @@ public class GuiFixaTelvovo : MonoBehaviour
                     novaPosY,
                     novaPosZ);
                 miraAnim.gameObject.transform.parent.gameObject.transform.LookAt(cameraToRaycast.gameObject.transform);
-
-                float hitDist = Vector3.Distance(cameraToRaycast.gameObject.transform.position, hit.point);
-                float targetObjectSize = 0.2f + (hitDist / 3);
             }
         }
 
@@ -1611,8 +1596,6 @@ public class GuiFixaTelvovo : MonoBehaviour
             }
             else if (qualCol != "BGColisaoMira")// INTERFACE
             {
-                int teste = (int)(tempoAcumulado + 1.0f);
-
                 if (tempoAcumulado > tempoAcumuladoTotalInterface3D)
                 {
                     UIButton objUIButton = objColidiu.GetComponent<UIButton>();

@@ -121,8 +121,6 @@ public class HUD : UIPage {
 	
 	void Update () {
 		if(!bfirstTime){
-			// Overwritten before use, so it never affects the result.
-			float dist = 1000000;
 			int indexSeta = -1;
 			if(!Global.close){
 				if(Global.platformCamera){
@@ -147,7 +145,6 @@ public class HUD : UIPage {
 			// arrow closes.
 			if(!componente[0].gameObject.renderer.enabled){
 				indexSeta = -1;
-				dist = 1000000;
 				iAtual = -1;
 			}
 

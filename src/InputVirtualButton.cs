@@ -35,8 +35,6 @@ public class InputVirtualButton : MonoBehaviour, IVirtualButtonEventHandler
 	/// </summary>
 	private void checaDirecao(){
 		int nSensores = 0;
-		int nSensoresTop = -1;
-		int nSensoresBottom = 0;
 		int nSensoresBottomTemp = -1;
 		
 		//checa da esquerda
@@ -57,8 +55,6 @@ public class InputVirtualButton : MonoBehaviour, IVirtualButtonEventHandler
 	
 	private void checaDirecao2(){
 		int nSensores = 0;
-		int nSensoresTop = -1;
-		int nSensoresBottom = 0;
 		int nSensoresBottomTemp = -1;
 		
 		//checa da esquerda

@@ -168,7 +168,6 @@ public class Trofeus : UIPage {
 		}
 		txtPaginacao.Text = strMX;		
 		int indexStr = page*8;
-		int pageNr = 0;
 		int i2 = 0;
 		for (int i = 0; i < 2; i++) {
 			for (int j = 0; j < 4; j++) {
@@ -190,7 +189,6 @@ public class Trofeus : UIPage {
 				}
 				i2++;
 				indexStr++;
-				pageNr++;
 			}
 		}
 	}

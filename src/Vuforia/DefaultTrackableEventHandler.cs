@@ -63,9 +63,6 @@ namespace Vuforia
 		
 		private void OnTrackingFound()
 		{
-			Renderer[] rendererComponents = GetComponentsInChildren<Renderer>(true);
-			Collider[] colliderComponents = GetComponentsInChildren<Collider>(true);
-			
 			if(mTrackableBehaviour != null)
 			{
 				Debug.Log("Trackable " + mTrackableBehaviour.TrackableName + " found");
@@ -81,9 +78,6 @@ namespace Vuforia
 		
 		private void OnTrackingLost()
 		{
-			Renderer[] rendererComponents = GetComponentsInChildren<Renderer>(true);
-			Collider[] colliderComponents = GetComponentsInChildren<Collider>(true);
-			
 			if(mTrackableBehaviour != null)
 			{
 				Debug.Log("Trackable lost " + mTrackableBehaviour.TrackableName + " lost");
