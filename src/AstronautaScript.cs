@@ -48,7 +48,7 @@ public class AstronautaScript : MonoBehaviour {
 	
 	public Home home;
 	
-	int bUmaVezTuto = -1;
+	int contTuto = -1;
 	
 	
 	public int randomET;
@@ -141,11 +141,11 @@ public class AstronautaScript : MonoBehaviour {
 				
 			// Counter starts at -1, so the arrow is skipped on the first matching appearance and
 			// shown on the next four.
-			if(bUmaVezTuto <= 3 && bSetarETInicial)
+			if(contTuto <= 3 && bSetarETInicial)
 			{
-				bUmaVezTuto++;
+				contTuto++;
 				
-				if(bUmaVezTuto >= 1)
+				if(contTuto >= 1)
 				{
 					home.testeAnimacao.setaTuto.gameObject.transform.position = et[randomET].gameObject.transform.parent.transform.position;
 					

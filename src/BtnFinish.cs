@@ -3,12 +3,12 @@ using UnityEngine;
 public class BtnFinish : MonoBehaviour {
 	private UIButton button;
 	private UIStateToggleBtn buttonState;
-	private AudioController audioControler;
+	private AudioController audioController;
 	
 	void Start () {
 		// An object named AudioContainer with an AudioController must exist when Start runs.
-		GameObject prefab = GameObject.Find("AudioContainer");
-		audioControler = prefab.GetComponent<AudioController>();
+		GameObject audioContainer = GameObject.Find("AudioContainer");
+		audioController = audioContainer.GetComponent<AudioController>();
 		
 		// A UIButton and a UIStateToggleBtn may both be present, and each gets the handler.
 		if(gameObject.GetComponent <UIButton>() != null)
@@ -30,7 +30,7 @@ public class BtnFinish : MonoBehaviour {
 		if (prt.evt == POINTER_INFO.INPUT_EVENT.TAP)
 		{
 			// This key must match the case label in AudioController exactly.
-			audioControler.playAudio("BtnFinish");
+			audioController.playAudio("BtnFinish");
 		}
 	}
 }

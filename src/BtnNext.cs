@@ -9,20 +9,20 @@ public class BtnNext : MonoBehaviour {
 	UIButton button;
 	UIStateToggleBtn buttonState;
 	UIRadioBtn radioState;
-	AudioController audioControler;
+	AudioController audioController;
 	
 	void Start()
 	{
 		// Expects an "AudioContainer" object in the scene; Find returns null otherwise and the
 		// next line throws.
 		GameObject audioContainer = GameObject.Find("AudioContainer");
-		audioControler = audioContainer.GetComponent<AudioController>();
+		audioController = audioContainer.GetComponent<AudioController>();
 		
 		if (GetComponent<UIButton>()!=null)
 		{
 			button = gameObject.GetComponent<UIButton>();
 			button.AddInputDelegate(OnInput);
-			button.soundOnOver = audioControler.BtnOver;
+			button.soundOnOver = audioController.BtnOver;
 		}
 		
 		if (GetComponent<UIStateToggleBtn>()!=null)
@@ -49,7 +49,7 @@ public class BtnNext : MonoBehaviour {
 		// Only TAP plays the sound; other pointer events pass through unchanged.
 		if(prt.evt == POINTER_INFO.INPUT_EVENT.TAP) 
 		{
-			audioControler.playAudio("BtnNext");
+			audioController.playAudio("BtnNext");
 			
 		}
 		

@@ -6,18 +6,18 @@ using UnityEngine;
 public class BtnNextFocus : MonoBehaviour {
 	
 	public UIButton button;
-	AudioController audioControler;
+	AudioController audioController;
 
 	void Start()
 	{
 		GameObject audioContainer = GameObject.Find("AudioContainer");
-		audioControler = audioContainer.GetComponent<AudioController>();
+		audioController = audioContainer.GetComponent<AudioController>();
 		
 		if (GetComponent<UIButton>()!=null)
 		{
 			button = gameObject.GetComponent<UIButton>();
 			button.AddInputDelegate(OnInput);
-			button.soundOnOver = audioControler.BtnOver;
+			button.soundOnOver = audioController.BtnOver;
 		}
 		
 	}
@@ -28,7 +28,7 @@ public class BtnNextFocus : MonoBehaviour {
 		{
 			Debug.Log("BtnNextFocus "+gameObject.name);
 			
-			audioControler.playAudio("BtnNext");
+			audioController.playAudio("BtnNext");
 			// TRIGGERAUTO runs a single focus cycle per call, so each tap refocuses the camera
 			// once.
 			Vuforia.CameraDevice.Instance.SetFocusMode(Vuforia.CameraDevice.FocusMode.FOCUS_MODE_TRIGGERAUTO);

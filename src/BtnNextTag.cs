@@ -5,18 +5,18 @@ using UnityEngine;
 /// </summary>
 public class BtnNextTag : MonoBehaviour {
 	public UIButton button;
-	AudioController audioControler;
+	AudioController audioController;
 	
 	void Start()
 	{
 		GameObject audioContainer = GameObject.Find("AudioContainer");
-		audioControler = audioContainer.GetComponent<AudioController>();
+		audioController = audioContainer.GetComponent<AudioController>();
 		
 		if (GetComponent<UIButton>()!=null)
 		{
 			button = gameObject.GetComponent<UIButton>();
 			button.AddInputDelegate(OnInput);
-			button.soundOnOver = audioControler.BtnOver;
+			button.soundOnOver = audioController.BtnOver;
 		}
 	}
 	
@@ -24,7 +24,7 @@ public class BtnNextTag : MonoBehaviour {
 	{
 		if(prt.evt == POINTER_INFO.INPUT_EVENT.TAP) 
 		{
-			audioControler.playAudio("BtnNext");			
+			audioController.playAudio("BtnNext");			
 			
 			// The sound is started before OpenURL, which may move the app to the background.
 			Application.OpenURL("http://www.images.example/table.jpg");

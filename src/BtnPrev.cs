@@ -6,12 +6,12 @@ using UnityEngine;
 public class BtnPrev : MonoBehaviour {
 	
 	UIButton button;
-	AudioController audioControler;
+	AudioController audioController;
 	
 	void Start()
 	{
 		GameObject audioContainer = GameObject.Find("AudioContainer");
-		audioControler = audioContainer.GetComponent<AudioController>();
+		audioController = audioContainer.GetComponent<AudioController>();
 		
 		// Assumes a UIButton is present; without one this line throws.
 		button = GetComponent<UIButton>();
@@ -22,7 +22,7 @@ public class BtnPrev : MonoBehaviour {
 	{
 		if(prt.evt == POINTER_INFO.INPUT_EVENT.TAP) 
 		{
-			audioControler.playAudio("BtnPrev");
+			audioController.playAudio("BtnPrev");
 		}
 	}
 }

@@ -237,8 +237,8 @@ public class DentistaScript : MonoBehaviour
 					
 					// Assumes an object named BN_AbreBoca exists in the scene when the stage is
 					// won.
-					GameObject canvas = GameObject.Find("BN_AbreBoca");
-					PingPong pingPong = canvas.gameObject.GetComponentInChildren<PingPong>();
+					GameObject abreBoca = GameObject.Find("BN_AbreBoca");
+					PingPong pingPong = abreBoca.gameObject.GetComponentInChildren<PingPong>();
 					if(pingPong)
 					{
 						pingPong.enabled = true;
@@ -279,8 +279,8 @@ public class DentistaScript : MonoBehaviour
 					completou = true;
 					home.ganhouPagina("dentista");
 					
-					GameObject canvas = GameObject.Find("BN_AbreBoca");
-					PingPong pingPong = canvas.gameObject.GetComponentInChildren<PingPong>();
+					GameObject abreBoca = GameObject.Find("BN_AbreBoca");
+					PingPong pingPong = abreBoca.gameObject.GetComponentInChildren<PingPong>();
 					if(pingPong)
 					{
 						pingPong.enabled = true;
@@ -319,8 +319,8 @@ public class DentistaScript : MonoBehaviour
 					completou = true;
 					home.ganhouPagina("dentista");
 					
-					GameObject canvas = GameObject.Find("BN_AbreBoca");
-					PingPong pingPong = canvas.gameObject.GetComponentInChildren<PingPong>();
+					GameObject abreBoca = GameObject.Find("BN_AbreBoca");
+					PingPong pingPong = abreBoca.gameObject.GetComponentInChildren<PingPong>();
 					if(pingPong)
 					{
 						pingPong.enabled = true;
@@ -362,8 +362,8 @@ public class DentistaScript : MonoBehaviour
 				{			
 					completou = true;
 					home.ganhouPagina("dentista");
-					GameObject canvas = GameObject.Find("BN_AbreBoca");
-					PingPong pingPong = canvas.gameObject.GetComponentInChildren<PingPong>();
+					GameObject abreBoca = GameObject.Find("BN_AbreBoca");
+					PingPong pingPong = abreBoca.gameObject.GetComponentInChildren<PingPong>();
 					if(pingPong)
 					{
 						pingPong.enabled = true;

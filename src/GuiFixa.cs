@@ -43,7 +43,7 @@ public class GuiFixa : MonoBehaviour {
 	
 	public GameObject			objLookAtMiraLonge;
 	
-	bool						bMenuRetrail	= true;
+	bool						bMenuRetratil	= true;
 	
 	float 						tempoAcumulado;
 	float 						tempoAcumuladoParaAnimacao;
@@ -149,14 +149,14 @@ public class GuiFixa : MonoBehaviour {
 	private void fVoltarMenuRetratil(ref POINTER_INFO prt) {
 		if(prt.evt == POINTER_INFO.INPUT_EVENT.TAP) {
 
-			if(bMenuRetrail) {
+			if(bMenuRetratil) {
 				btnMenuRetratil.gameObject.transform.localEulerAngles = new Vector3(0f,0f,-90f);
-				bMenuRetrail = false;
+				bMenuRetratil = false;
 				panelCamerasFilho.Dismiss();
 			}
 			else {
 				btnMenuRetratil.gameObject.transform.localEulerAngles = new Vector3(0f,0f,90f);
-				bMenuRetrail = true;
+				bMenuRetratil = true;
 				panelCamerasFilho.BringIn();
 			}
 			
@@ -625,12 +625,12 @@ public class GuiFixa : MonoBehaviour {
 	}
 	
 	
-	private bool mouseOnGui(Vector3 pPointCursos) {
+	private bool mouseOnGui(Vector3 pPointCursor) {
 		bool bRetorno = false;
 
 		int cullingMask = 1 << 15;
 		
-		Ray ray = guiCameraL.ScreenPointToRay(pPointCursos);
+		Ray ray = guiCameraL.ScreenPointToRay(pPointCursor);
 		
 		RaycastHit hit;
 		if(Physics.Raycast(ray, out hit, Mathf.Infinity, cullingMask)) {

@@ -1045,11 +1045,11 @@ public class GuiFixaTelvovo : MonoBehaviour
     /// <summary>
     /// Casts from guiCameraL against layer 15 only.
     /// </summary>
-    private bool mouseOnGui(Vector3 pPointCursos)
+    private bool mouseOnGui(Vector3 pPointCursor)
     {
         bool retorno = false;
         int mask = 1 << 15;
-        Ray ray = guiCameraL.ScreenPointToRay(pPointCursos);
+        Ray ray = guiCameraL.ScreenPointToRay(pPointCursor);
         RaycastHit hit;
 
         if (Physics.Raycast(ray, out hit, Mathf.Infinity, mask))

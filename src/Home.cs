@@ -168,8 +168,8 @@ public class Home : UIPage {
 				
 				// A hit on the GUI layer blocks scene picking, so a button press never also
 				// selects an object behind it.
-				bool mouseOnGI = mouseOnGui(vTouch);
-				if (mouseOnGI) {
+				bool bMouseOnGui = mouseOnGui(vTouch);
+				if (bMouseOnGui) {
 				} else {
 					ray = guiFixa.cameraToRaycast.camera.ScreenPointToRay(vTouch);
 					// Only layer 17 is tested; RaycastAll returns hits in no fixed order, so the
@@ -737,12 +737,12 @@ public class Home : UIPage {
 		playAudio("BtnNext");
 	}
 
-	private bool mouseOnGui (Vector3 pPointCursos) {
+	private bool mouseOnGui (Vector3 pPointCursor) {
 		bool onGui = false;
 		// Layer 15 holds the GUI colliders tested against the left GUI camera.
 		LayerMask layerMask = 1 << 15;
 		
-		Ray ray = guiFixa.guiCameraL.ScreenPointToRay(pPointCursos);
+		Ray ray = guiFixa.guiCameraL.ScreenPointToRay(pPointCursor);
 		RaycastHit hit;
 		
 		if (Physics.Raycast(ray, out hit, Mathf.Infinity, layerMask)) {

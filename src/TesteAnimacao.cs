@@ -99,8 +99,8 @@ public class TesteAnimacao : UIPage {
 	private bool bTutoNormal1x;
 	public GameObject publishSomeGameObjects;
 	Texture2D tex;
-	private bool bFistTime;
-	private bool bDelayFistTime;
+	private bool bFirstTime;
+	private bool bDelayFirstTime;
 	private bool bForcaIniciarRABugOrdemInicializacao;
 	private bool[] vJaPageMemoria;
 	private bool bMandeiChegueiBuy;
@@ -862,13 +862,13 @@ public class TesteAnimacao : UIPage {
 	}
 	private void delayLiberaCheckBugInitVuforia(){
 		print("------------delayLiberaCheckBugInitVuforia "+Time.timeSinceLevelLoad);
-		bDelayFistTime = true;
+		bDelayFirstTime = true;
 	}
 	public void fBtnRA(){
 		// The AR camera objects are activated only on the first call. One second later,
-		// bDelayFistTime lets Update check whether Vuforia has started.
-		if(!bFistTime){
-			bFistTime = true;
+		// bDelayFirstTime lets Update check whether Vuforia has started.
+		if(!bFirstTime){
+			bFirstTime = true;
 			txtStartRA.gameObject.SetActive(false);
 			home.guiFixa.cameraAR.transform.parent.gameObject.SetActiveRecursively(true);
 			home.guiFixa.backgroundPlane.transform.parent.gameObject.SetActiveRecursively(true);
@@ -1822,7 +1822,7 @@ public class TesteAnimacao : UIPage {
 		// From one second after the first AR activation, if the video background is still not
 		// available, the camera device is started by hand, and only once
 		// (bForcaIniciarRABugOrdemInicializacao).
-		if(bFistTime && bDelayFistTime && !bForcaIniciarRABugOrdemInicializacao && !VuforiaRenderer.Instance.IsVideoBackgroundInfoAvailable()){
+		if(bFirstTime && bDelayFirstTime && !bForcaIniciarRABugOrdemInicializacao && !VuforiaRenderer.Instance.IsVideoBackgroundInfoAvailable()){
 			print("------------antes forcaStartVuforia videoBGAvailable:"+VuforiaRenderer.Instance.IsVideoBackgroundInfoAvailable()+" "+Time.timeSinceLevelLoad);
 			bForcaIniciarRABugOrdemInicializacao = true;
 			CameraDevice.Instance.Start();
